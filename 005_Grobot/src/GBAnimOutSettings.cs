@@ -1,0 +1,494 @@
+namespace Grobot
+{
+    using SharpLibrary.WinControls;
+    using System;
+    using System.ComponentModel;
+    using System.Drawing;
+    using System.Runtime.InteropServices;
+    using System.Security;
+    using System.Security.Permissions;
+    using System.Windows.Forms;
+    using System.ComponentModel.Design;
+    using ToolTipLibrary;
+
+    public partial class GBAnimOutSettings : Form
+    {
+        private Label label5;
+        private ColumnHeader CodecColumn;
+        private ColumnHeader FourCCColumn;
+        private TabControlEx CodecTabs;
+        private TabPageEx tabPageEx1;
+        private Label VideoQualityString;
+        private TabPageEx tabPageEx2;
+        private TabPageEx tabPageEx3;
+        private Label TotalFramesString;
+        private ContextMenuStrip OutputSizeMenu;
+        private Label label14;
+        private Label label16;
+        private Label label15;
+        private Label label17;
+        private NumericUpDownEx ImageW;
+        private NumericUpDownEx ImageH;
+        private CheckBoxEx ShowCrop;
+        private Label label18;
+        private CheckBoxEx KeepAspect;
+        private CheckBoxEx DataRateCheck;
+        private CheckBoxEx KeyFrameEveryCheck;
+        private Label label23;
+        private NumericUpDownEx DataRate;
+        private Label label22;
+        private NumericUpDownEx KeyFrameEvery;
+        private TextComboBox MovieFormatSelect;
+        private NumericUpDownEx Frames;
+        private NumericUpDownEx Sec;
+        private NumericUpDownEx Min;
+        private ButtonEx buttonEx1;
+        private NumericUpDownEx Fps;
+        private ContextMenuStrip FpsPresetsMenu;
+        private CheckBox TIFSeqLZWCheck;
+        private Label JPEGQualString;
+        private ButtonEx FitCropFrameToWorkSpace;
+        private ButtonEx RenderImageButton;
+        private ButtonEx FitCropSceneToWorkspace;
+        private TextComboBox AlphaSelect;
+        private CheckBoxEx UseCropCheck;
+        private TextComboBox RenderImageFormatSelect;
+        private Label label1;
+        private TabControlEx tabImageFormatOptions;
+        private Label RawImageSizeString;
+        private Label AspectRatioString;
+        private TabPageEx tabPageEx4;
+        private TabPageEx tabPageEx5;
+        private CheckBoxEx ImageTIFLZWCheck;
+        private Label ImageJPGQualString;
+        private TrackBar ImageJPGQualSlider;
+        private TabPageEx tabPageEx6;
+        private ListViewComboBox AVICodecListViewComboBox;
+        private ColumnHeader columnHeader1;
+        private ColumnHeader columnHeader2;
+        private PictureBox pictureBox1;
+        private ColumnHeader columnHeader3;
+        private ColumnHeader columnHeader4;
+        private TrackBar VideoQualitySlider;
+        private Label label6;
+        private TabControlEx tabIOType;
+        private TabPageEx tabPageEx7;
+        private TabPageEx tabPageEx8;
+        private TabControlEx tabIOSettings;
+        private TabPageEx tabPageEx9;
+        private TabPageEx tabPageEx10;
+        private ImageListEx SliderThumbImages;
+        private TrackBar JPEGSeqQualitySlider;
+        private ButtonEx OutputSizePresets;
+        private FlowLayoutPanel ExportLayoutPanel;
+        private Label label9;
+        private TabPageEx tabPageEx11;
+        private RadioButton OBJ_Group_OnePer;
+        private RadioButton OBJ_Group_ObjType;
+        private RadioButton OBJ_Group_GrobotGroups;
+        private RadioButton OBJ_Group_AllOne;
+        private RadioButton OBJ_Group_Texture;
+        private GroupBox groupBox1;
+        private RadioButton OBJ_Group_Branch;
+        private BallonToolTip ToolTip;
+        private ButtonEx ExportPresetsButton;
+        private ContextMenuStrip ExportPresetsStrip;
+        private ToolStripMenuItem lowToolStripMenuItem;
+        private ToolStripMenuItem mediumToolStripMenuItem;
+        private ToolStripMenuItem highToolStripMenuItem;
+        private ButtonEx IncreaseExportDivs;
+        private ButtonEx DecreaseExportDivs;
+        private ButtonEx ExportOBJ;
+        private ButtonEx PlayMovie;
+        private ButtonEx SaveMovie;
+        private ButtonEx FPSPresets;
+        private ButtonEx ConfigureAVICodec;
+        private TabPageEx tabPageEx12;
+        private Label label10;
+        private CheckBox OBJSaveNormals;
+        private ButtonEx MakeWallpaper;
+        private TextComboBox WallpaperAlignmentDropDown;
+        private Label label11;
+        private ButtonEx ShowTemporalDlg;
+        private TrackBar trackBar1;
+        private TabPageEx UniMeshRightPage;
+        private GroupBox UniGroupRadioGroup;
+        private RadioButton GroupPatchRadio;
+        private RadioButton AllSeamsRadio;
+        private RadioButton GroupObjectRadio;
+        private ButtonEx UniObjExportButton;
+        private ButtonEx UniObjRefreshButton;
+        public CheckBoxEx PreviewCheck;
+        private Label PolygonsLabel;
+        public TextComboBox PreviewStyleDropDown;
+        private TabPageEx UniMeshLeftPage;
+        private Label label25;
+        private Label label24;
+        private TrackBar DensitySlider;
+        private Label label26;
+        private TextComboBox DensityTypeDropDown;
+        private Label DensityNumLabel;
+        private Label DensityMinNumLabel;
+        private TrackBar DensityMinSlider;
+        private Label label27;
+        private ButtonEx KeyObjectButton;
+        private TrackBar HiCapSlider;
+        private Label label28;
+        public Label KeyNumLabel;
+        private Label HiCapNumLabel;
+        private Label CreaseWidthNumLabel;
+        private TrackBar CreaseWidthSlider;
+        private Label label35;
+        private Label SeamWidthNumLabel;
+        private TrackBar SeamWidthSlider;
+        private Label label33;
+        private Label SeamRowsNumLabel;
+        private TrackBar SeamRowsSlider;
+        private Label label31;
+        private Label label29;
+        private RadioButton GroupGrobRadio;
+        private CheckBoxEx dontUnifyCheck;
+        private CheckBoxEx testMeshCheck;
+        private CheckBoxEx autoFileSaveCheck;
+        public CheckBoxEx seamSmoothCheck;
+        private Label label30;
+        private TrackBar seamSmoothSlider;
+        private Label seamSmoothNumLabel;
+        private TextComboBox borderSmoothDropDown;
+        private Label label32;
+        private Label borderSmoothNumLabel;
+        private TrackBar borderSmoothSlider;
+        private Label label34;
+        private Label label36;
+        private TextComboBox sharedRemovalDropDown;
+        private TrackBar cubeSizeSlider;
+        private Label cubeSizeNumLabel;
+        private CheckBoxEx dontCenterCheck;
+        private Label label37;
+        private TextComboBox uvTypeDropDown;
+        public CheckBoxEx adjustAllObjCheck;
+        private ButtonEx loadSettingsButton;
+        public Label riseSteepnessNum;
+        public Label creaseRadiusNum;
+        private TrackBar riseSteepnessSlider;
+        private TrackBar creaseRadiusSlider;
+        private Label label40;
+        private Label label39;
+        private TextComboBox vertexMapOutPopup;
+        private Label label38;
+        public Label fieldOffsetNum;
+        private TrackBar fieldOffsetSlider;
+        private Label label41;
+        public CheckBoxEx variDensCheck;
+        private Label label42;
+        private TextComboBox meshTypeDropDown;
+        private Label label43;
+        private Label label44;
+        private Label label45;
+        private ButtonEx pasteSettingsButton;
+        private ButtonEx copySetttingsButton;
+        public TextComboBox settingsGroupPopup;
+        private TrackBar longQuadSlider;
+        private Label longQuadsNum;
+        public CheckBoxEx surfaceRowCheck;
+        public Label bitmapQualityNum;
+        private TrackBar bitmapQualitySlider;
+        private Label label47;
+        private TextComboBox bitmapSizePopup;
+        private Label label46;
+        public TextComboBox bitmapFileTypePopup;
+        public CheckBoxEx useGroupSettingsCheck;
+        public CheckBoxEx bitmapOnlyCheck;
+        private CheckBoxEx addMaterialTagsCheck;
+        public CheckBoxEx mirrorXcheck;
+
+        private IContainer components;
+        public bool suppressGroupReset;
+        public bool suppressUMeshDlgUpdate;
+        private GBMainWnd m_docWnd;
+        private bool m_initing;
+        private bool nonNumberedEntered;
+        private unsafe QDocRefWrapper* m_docRefWrapper;
+        public unsafe AnimationSettings* m_animSettings;
+        public double m_curAspect;
+        public bool m_codecListInvalid;
+        private string m_moviePath;
+        public string m_exportPath;
+        public string m_exportName;
+        private string m_renderPath;
+        private string m_lastRenderedFile;
+        private int m_fileType;
+        private int m_jpgQuality;
+        private bool m_tifLZW;
+
+        
+        /// <summary>
+        /// Builds the dialog for one document window and the animation settings it points to. If
+        /// InitializeComponent or InitControls throws, the form is disposed here so a half-built
+        /// window does not leak handles.
+        /// </summary>
+        public unsafe GBAnimOutSettings(GBMainWnd docWnd, AnimationSettings* animSet)
+        {
+            this.m_docWnd = docWnd;
+            this.m_animSettings = animSet;
+            this.m_codecListInvalid = false;
+            bool flag = false;
+            try
+            {
+                this.suppressGroupReset = false;
+                this.suppressUMeshDlgUpdate = false;
+                // Stays true while the controls are built and filled. Change handlers can check it
+                // so that setting initial values does not write back to the document.
+                this.m_initing = true;
+                this.InitializeComponent();
+                this.InitControls();
+                this.m_initing = false;
+                // Set only after both init steps finish. The finally block uses it to tell success
+                // from an exception without catching that exception.
+                flag = true;
+            }
+            finally
+            {
+                if (!flag)
+                {
+                    base.Dispose(true);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Sets the clip rectangle to the primary view's size, centred on the origin. An 800x600
+        /// view gives X from -400 to 400 and Y from -300 to 300.
+        /// </summary>
+        public unsafe void ClipFromDisplay()
+        {
+            GBMainWnd docWnd = this.m_docWnd;
+            QDocument qdoc = docWnd.qDoc;
+            Size size = docWnd.PrimaryViewSize();
+            double num = size.Width * 0.5;
+            qdoc.outputClipX1 = num;
+            qdoc.outputClipX0 = -num;
+            double num2 = size.Height * 0.5;
+            qdoc.outputClipY1 = num2;
+            qdoc.outputClipY0 = -num2;
+        }
+
+        /// <summary>
+        /// Same as ClipFromDisplay, but the size comes from the document's output width and height.
+        /// The clip then matches the rendered image exactly, so ResetOutputAspectFromClip would
+        /// leave the size unchanged.
+        /// </summary>
+        public unsafe void ClipFromOuput()
+        {
+            QDocument qdoc = this.m_docWnd.qDoc;
+            double num = qdoc.outputW * 0.5;
+            qdoc.outputClipX1 = num;
+            qdoc.outputClipX0 = -num;
+            double num2 = qdoc.outputH * 0.5;
+            qdoc.outputClipY1 = num2;
+            qdoc.outputClipY0 = -num2;
+        }
+
+        /// <summary>
+        /// components is null when the designer created no container-owned items, so it is checked
+        /// before disposing.
+        /// </summary>
+        private void DisposeComponents()
+        {
+            IContainer components = this.components;
+            if (components != null)
+            {
+                components.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// Picks which I/O type tab and settings tab are shown. Mode 0 selects the first pair, mode
+        /// 1 the first type tab with the second settings page, and mode 2 the third and fourth. Any
+        /// other mode leaves the current tabs as they are.
+        /// </summary>
+        public void ConfigFor(int mode)
+        {
+            if (mode == 1)
+            {
+                this.tabIOType.SelectedTabIndex = 0;
+                this.tabIOSettings.SelectedTabIndex = 1;
+            }
+            else if (mode == 2)
+            {
+                this.tabIOType.SelectedTabIndex = 2;
+                this.tabIOSettings.SelectedTabIndex = 3;
+            }
+            else if (mode == 0)
+            {
+                this.tabIOType.SelectedTabIndex = 0;
+                this.tabIOSettings.SelectedTabIndex = 0;
+            }
+        }
+
+        public unsafe void DocNotify(uint flags)
+        {
+        }
+
+        /// <summary>
+        /// The bool is marshalled as a single byte, the form native callers of this method read.
+        /// </summary>
+        [return: MarshalAs(UnmanagedType.U1)]
+        public bool ThumbNailCB()
+        {
+            return false;
+        }
+
+        public void IdleEvent(object sender, EventArgs e)
+        {
+        }
+
+        /// <summary>
+        /// Reshapes the output size to match the clip rectangle's aspect while keeping the pixel
+        /// count about the same. For example, 640x480 is 307200 pixels. With a clip aspect of 2.0,
+        /// H = round(sqrt(307200 / 2)) = 392, and W = 307200 / 392 = 783, since integer division
+        /// truncates. The result is slightly under the old area.
+        /// </summary>
+        public unsafe void ResetOutputAspectFromClip()
+        {
+            QDocument qdoc = this.m_docWnd.qDoc;
+            int num = qdoc.outputW * qdoc.outputH;
+            // Width over height of the clip. A zero-height clip makes this infinite or NaN, and
+            // the sizes derived from it are then meaningless.
+            double num2 = (qdoc.outputClipX1 - qdoc.outputClipX0) / (qdoc.outputClipY1 - qdoc.outputClipY0);
+            // When the shape is wider than tall, the short side (H) is solved first. The long side
+            // is then found by division, so rounding error lands on the larger number.
+            if (num2 > 1.0)
+            {
+                int num4;
+                int num3 = (int) Math.Round(Math.Sqrt(num / num2));
+                qdoc.outputH = num3;
+                // Neither side may drop below 8 pixels. This clamp replaces the unclamped value
+                // written just above.
+                qdoc.outputH = Math.Max(num3, 8);
+                // W is divided from the already clamped H. If H was raised to 8, W shrinks to keep
+                // the area.
+                qdoc.outputW = num4 = num / qdoc.outputH;
+                qdoc.outputW = Math.Max(num4, 8);
+            }
+            else
+            {
+                int num6;
+                // When the shape is taller than wide, or square, W is solved first, as sqrt(area *
+                // aspect). The same 8-pixel floor applies, and H is then divided from the clamped
+                // W.
+                int num5 = (int) Math.Round(Math.Sqrt(num * num2));
+                qdoc.outputW = num5;
+                int num8 = Math.Max(num5, 8);
+                qdoc.outputW = num8;
+                qdoc.outputH = num6 = num / num8;
+                qdoc.outputH = Math.Max(num6, 8);
+            }
+        }
+
+        /// <summary>
+        /// Index of the chosen alpha compositing mode. This is -1 when nothing is selected in the
+        /// combo box.
+        /// </summary>
+        public int AlphaCompositeModeIndex
+        {
+            get
+            {
+                return this.AlphaSelect.SelectedIndex;
+            }
+        }
+
+        /// <summary>
+        /// Stored value only. Setting it does not change the image format combo box.
+        /// </summary>
+        public int FileFormat
+        {
+            get
+            {
+                return this.m_fileType;
+            }
+            set
+            {
+                this.m_fileType = value;
+            }
+        }
+
+        public int JPGQuality
+        {
+            get
+            {
+                return this.m_jpgQuality;
+            }
+            set
+            {
+                this.m_jpgQuality = value;
+            }
+        }
+
+        /// <summary>
+        /// Returns the grouping choice for OBJ export as a single flag value. Each radio button
+        /// maps to a distinct bit: 4, 8, 0x10, 0x20, 0x40 or 0x80. The first checked button in this
+        /// order wins, and 0 is returned when none is checked.
+        /// </summary>
+        public int OBJGrouping
+        {
+            get
+            {
+                int num = 0;
+                if (this.OBJ_Group_AllOne.Checked)
+                {
+                    num = 4;
+                }
+                else if (this.OBJ_Group_OnePer.Checked)
+                {
+                    num = 8;
+                }
+                else if (this.OBJ_Group_ObjType.Checked)
+                {
+                    num = 0x40;
+                }
+                else if (this.OBJ_Group_GrobotGroups.Checked)
+                {
+                    num = 0x20;
+                }
+                else if (this.OBJ_Group_Texture.Checked)
+                {
+                    num = 0x10;
+                }
+                else if (this.OBJ_Group_Branch.Checked)
+                {
+                    num = 0x80;
+                }
+                return num;
+            }
+        }
+
+        public bool OBJNorms
+        {
+            // Marshalled as a one-byte bool for native callers.
+            [return: MarshalAs(UnmanagedType.U1)]
+            get
+            {
+                return this.OBJSaveNormals.Checked;
+            }
+        }
+
+        /// <summary>
+        /// Only the cached field is read and written here. Setting it does not change either LZW
+        /// checkbox.
+        /// </summary>
+        public bool TIFLZW
+        {
+            [return: MarshalAs(UnmanagedType.U1)]
+            get
+            {
+                return this.m_tifLZW;
+            }
+            [param: MarshalAs(UnmanagedType.U1)]
+            set
+            {
+                this.m_tifLZW = value;
+            }
+        }
+    }
+}

@@ -80,21 +80,21 @@ namespace ToolTipLibrary
 		public static readonly IntPtr HWND_TOPMOST = new IntPtr(-1);
 
 		[DllImport("user32")]
-		[PermissionSetAttribute(SecurityAction.Assert, UnrestrictedAttribute=true)]
+		[PermissionSetAttribute(SecurityAction.Assert, Unrestricted=true)]
 		public static extern bool SetWindowPos( IntPtr hWnd, IntPtr hWndInsertAfter, int x, int y, int cx, int cy, int flags );
 
 		/// <summary>
 		/// Overload for messages whose lParam is a TOOLINFO passed by reference.
 		/// </summary>
 		[DllImport("user32")]
-		[PermissionSetAttribute(SecurityAction.Assert, UnrestrictedAttribute=true)]
+		[PermissionSetAttribute(SecurityAction.Assert, Unrestricted=true)]
 		public static extern IntPtr SendMessage(IntPtr hWnd, int Msg, int wParam, ref TOOLINFO lParam);
 		
 		/// <summary>
 		/// Overload for messages whose lParam is a plain integer, such as a width or zero.
 		/// </summary>
 		[DllImport("user32")]
-		[PermissionSetAttribute(SecurityAction.Assert, UnrestrictedAttribute=true)]
+		[PermissionSetAttribute(SecurityAction.Assert, Unrestricted=true)]
 		public static extern IntPtr SendMessage(IntPtr hWnd, int Msg, int wParam, int lParam);
 		
 		// do not allow constructing

@@ -8,6 +8,13 @@ namespace Grobot
     /// </summary> 
     public class GBPluginHost : GBInterfaces.IHost
     {
+        unsafe QDocumentBase* m_doc;
+
+        public unsafe GBPluginHost(QDocumentBase* doc)
+        {
+            m_doc = doc;
+        }
+
         #region IHost Members (events)
 
         public virtual event GBInterfaces.UpdateStateDelegate UpdateStateEvent;
@@ -29,8 +36,11 @@ namespace Grobot
 
         #region IHost Members (methods)
 
-        public virtual void AddObject(GBObject newObj)
+        public virtual unsafe void AddObject(GBObject newObj)
         {
+            // The object joins the document's scene, and the view is redrawn to show it.
+            Module1.AddObject(m_doc, newObj);
+            Module1.mce(m_doc->renderView, true);
         }
         #endregion
 

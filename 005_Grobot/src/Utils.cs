@@ -114,6 +114,8 @@ namespace Grobot
 
 	#endregion GBLibrarySelectionInfo
 
+	delegate void GBTimerDelegate( object obj );
+
 	/// <summary>
 	/// Runs the main delegate repeatedly on background threads, calling the first delegate when
 	/// started and the last one when stopped.

@@ -1,0 +1,117 @@
+#pragma warning disable 1591
+
+namespace Grobot
+{
+    public partial class GBMainWnd
+    {
+        /// <summary> 
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        #region Windows Form Designer generated code
+
+        /// <summary>
+        /// Required method for Designer support - do not modify
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.MainMenu = new System.Windows.Forms.MenuStrip();
+            this.FileMenu = new System.Windows.Forms.ToolStripMenuItem();
+            this.ExitMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.EditMenu = new System.Windows.Forms.ToolStripMenuItem();
+            this.ToolsMenu = new System.Windows.Forms.ToolStripMenuItem();
+            this.ScriptsMenu = new System.Windows.Forms.ToolStripMenuItem();
+            this.PrimaryView = new System.Windows.Forms.Panel();
+            this.PluginPanels = new System.Windows.Forms.TabControl();
+            this.MainMenu.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // MainMenu
+            // 
+            this.MainMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.FileMenu,
+            this.EditMenu,
+            this.ToolsMenu,
+            this.ScriptsMenu});
+            this.MainMenu.Location = new System.Drawing.Point(0, 0);
+            this.MainMenu.Name = "MainMenu";
+            this.MainMenu.Size = new System.Drawing.Size(984, 24);
+            this.MainMenu.TabIndex = 0;
+            // 
+            // FileMenu
+            // 
+            this.FileMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.ExitMenuItem});
+            this.FileMenu.Name = "FileMenu";
+            this.FileMenu.Text = "&File";
+            // 
+            // ExitMenuItem
+            // 
+            this.ExitMenuItem.Name = "ExitMenuItem";
+            this.ExitMenuItem.Text = "E&xit";
+            this.ExitMenuItem.Click += new System.EventHandler(this.ExitMenuItem_Click);
+            // 
+            // EditMenu
+            // 
+            this.EditMenu.Name = "EditMenu";
+            this.EditMenu.Text = "&Edit";
+            // 
+            // ToolsMenu
+            // 
+            this.ToolsMenu.Name = "ToolsMenu";
+            this.ToolsMenu.Text = "&Tools";
+            // 
+            // ScriptsMenu
+            // 
+            this.ScriptsMenu.Name = "ScriptsMenu";
+            this.ScriptsMenu.Text = "&Scripts";
+            // 
+            // PrimaryView
+            // 
+            this.PrimaryView.BackColor = System.Drawing.Color.Black;
+            this.PrimaryView.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.PrimaryView.Location = new System.Drawing.Point(0, 24);
+            this.PrimaryView.Name = "PrimaryView";
+            this.PrimaryView.Size = new System.Drawing.Size(764, 537);
+            this.PrimaryView.TabIndex = 1;
+            // 
+            // PluginPanels
+            // 
+            this.PluginPanels.Dock = System.Windows.Forms.DockStyle.Right;
+            this.PluginPanels.Location = new System.Drawing.Point(764, 24);
+            this.PluginPanels.Name = "PluginPanels";
+            this.PluginPanels.Size = new System.Drawing.Size(220, 537);
+            this.PluginPanels.TabIndex = 2;
+            // 
+            // GBMainWnd
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(984, 561);
+            this.Controls.Add(this.PrimaryView);
+            this.Controls.Add(this.PluginPanels);
+            this.Controls.Add(this.MainMenu);
+            this.MainMenuStrip = this.MainMenu;
+            this.Name = "GBMainWnd";
+            this.Text = "Grobot";
+            this.MainMenu.ResumeLayout(false);
+            this.MainMenu.PerformLayout();
+            this.ResumeLayout(false);
+            this.PerformLayout();
+
+        }
+
+        #endregion
+
+        private System.Windows.Forms.MenuStrip MainMenu;
+        private System.Windows.Forms.ToolStripMenuItem FileMenu;
+        private System.Windows.Forms.ToolStripMenuItem ExitMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem EditMenu;
+        private System.Windows.Forms.ToolStripMenuItem ToolsMenu;
+        private System.Windows.Forms.ToolStripMenuItem ScriptsMenu;
+        private System.Windows.Forms.Panel PrimaryView;
+        private System.Windows.Forms.TabControl PluginPanels;
+    }
+}

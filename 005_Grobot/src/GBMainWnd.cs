@@ -14,6 +14,7 @@ namespace Grobot
     {
         public QDocument* qDoc;
         public QRenderView* qView;
+        public QPrefs* qPrefs;
 
         private GBPluginHost m_pluginHost;
         private GBPeriodicTimer m_scriptTimer;
@@ -23,6 +24,7 @@ namespace Grobot
         {
             InitializeComponent();
 
+            qPrefs = Module1.NewPrefs();
             qDoc = Module1.NewDocument();
             qView = qDoc->renderView;
             m_pluginHost = new GBPluginHost((QDocumentBase*)qDoc);
@@ -145,6 +147,7 @@ namespace Grobot
                 Module1.DeleteDocument(qDoc);
                 qDoc = null;
                 qView = null;
+                Module1.delete(qPrefs);
             }
             base.Dispose(disposing);
         }

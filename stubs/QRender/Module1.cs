@@ -27,6 +27,25 @@ public static unsafe partial class Module1
         delete(doc);
     }
 
+    public static QPrefs* NewPrefs()
+    {
+        QPrefs* prefs = (QPrefs*)Alloc(sizeof(QPrefs));
+        string folder = Environment.GetEnvironmentVariable("GROBOT_DATA");
+        if (string.IsNullOrEmpty(folder))
+            folder = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "Grobot");
+        for (int i = 0; i < folder.Length && i < 259; i++)
+            prefs->dataFolder[i] = folder[i];
+        return prefs;
+    }
+
+    /// <summary>
+    /// The folder of the user's files that the preferences name.
+    /// </summary>
+    public static string DataFolder(QPrefs* prefs)
+    {
+        return new string(prefs->dataFolder);
+    }
+
     /// <summary>
     /// The objects in the document's scene.
     /// </summary>

@@ -135,12 +135,12 @@ namespace Grobot
         private Label label38;
         public TextComboBox vertexMapOutPopup;
         private Label label39;
-        private Label creaseRadiusNum;
+        public Label creaseRadiusNum;
         private TrackBar riseSteepnessSlider;
         private TrackBar creaseRadiusSlider;
         private Label label40;
-        private Label riseSteepnessNum;
-        private Label fieldOffsetNum;
+        public Label riseSteepnessNum;
+        public Label fieldOffsetNum;
         /// <summary>
         /// The range is 0..124 and the designer starts it at 24.
         /// </summary>
@@ -153,7 +153,7 @@ namespace Grobot
         /// </summary>
         public TextComboBox bitmapSizePopup;
         private Label label47;
-        private Label bitmapQualityNum;
+        public Label bitmapQualityNum;
         private TrackBar bitmapQualitySlider;
         public TextComboBox bitmapFileTypePopup;
         public CheckBoxEx bitmapOnlyCheck;
@@ -179,7 +179,7 @@ namespace Grobot
         private Label label27;
         private Label DensityMinNumLabel;
         private TrackBar DensityMinSlider;
-        private Label KeyNumLabel;
+        public Label KeyNumLabel;
         public ButtonEx KeyObjectButton;
         private Label HiCapNumLabel;
         private TrackBar HiCapSlider;
@@ -198,7 +198,7 @@ namespace Grobot
         private Label CreaseWidthNumLabel;
         private TrackBar CreaseWidthSlider;
         private Label label35;
-        private CheckBoxEx seamSmoothCheck;
+        public CheckBoxEx seamSmoothCheck;
         private Label label30;
         /// <summary>
         /// Starts disabled, with a range of 0..116. It is turned on through seamSmoothCheck.
@@ -231,8 +231,8 @@ namespace Grobot
         private ButtonEx copySetttingsButton;
         public TextComboBox settingsGroupPopup;
         private Label label43;
-        private CheckBoxEx useGroupSettingsCheck;
-        private CheckBoxEx surfaceRowCheck;
+        public CheckBoxEx useGroupSettingsCheck;
+        public CheckBoxEx surfaceRowCheck;
         private Label longQuadsNum;
         private TrackBar longQuadSlider;
         private Label label45;
@@ -247,7 +247,7 @@ namespace Grobot
         private ButtonEx ShowTemporalDlg;
         private ButtonEx DecreaseExportDivs;
         private ButtonEx IncreaseExportDivs;
-        private CheckBoxEx mirrorXcheck;
+        public CheckBoxEx mirrorXcheck;
         /// <summary>
         /// Public and checked by default, so OBJ normals are included unless cleared.
         /// </summary>

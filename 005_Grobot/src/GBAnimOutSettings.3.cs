@@ -1,11 +1,8 @@
 using System;
 using System.Windows.Forms;
 using System.IO;
-using SharpLibrary.IO;
 using System.Drawing;
-using SharpLibrary.Drawing;
 using SharpLibrary.WinControls;
-using Grobot.Properties;
 using System.Drawing.Drawing2D;
 using System.Media;
 

@@ -13,196 +13,8 @@ namespace Grobot
 
     public partial class GBAnimOutSettings : Form
     {
-        private Label label5;
-        private ColumnHeader CodecColumn;
-        private ColumnHeader FourCCColumn;
-        private TabControlEx CodecTabs;
-        private TabPageEx tabPageEx1;
-        private Label VideoQualityString;
-        private TabPageEx tabPageEx2;
-        private TabPageEx tabPageEx3;
-        private Label TotalFramesString;
-        private ContextMenuStrip OutputSizeMenu;
-        private Label label14;
-        private Label label16;
-        private Label label15;
-        private Label label17;
-        private NumericUpDownEx ImageW;
-        private NumericUpDownEx ImageH;
-        private CheckBoxEx ShowCrop;
-        private Label label18;
-        private CheckBoxEx KeepAspect;
-        private CheckBoxEx DataRateCheck;
-        private CheckBoxEx KeyFrameEveryCheck;
-        private Label label23;
-        private NumericUpDownEx DataRate;
-        private Label label22;
-        private NumericUpDownEx KeyFrameEvery;
-        private TextComboBox MovieFormatSelect;
-        private NumericUpDownEx Frames;
-        private NumericUpDownEx Sec;
-        private NumericUpDownEx Min;
-        private ButtonEx buttonEx1;
-        private NumericUpDownEx Fps;
-        private ContextMenuStrip FpsPresetsMenu;
-        private CheckBox TIFSeqLZWCheck;
-        private Label JPEGQualString;
-        private ButtonEx FitCropFrameToWorkSpace;
-        private ButtonEx RenderImageButton;
-        private ButtonEx FitCropSceneToWorkspace;
-        private TextComboBox AlphaSelect;
-        private CheckBoxEx UseCropCheck;
-        private TextComboBox RenderImageFormatSelect;
-        private Label label1;
-        private TabControlEx tabImageFormatOptions;
-        private Label RawImageSizeString;
-        private Label AspectRatioString;
-        private TabPageEx tabPageEx4;
-        private TabPageEx tabPageEx5;
-        private CheckBoxEx ImageTIFLZWCheck;
-        private Label ImageJPGQualString;
-        private TrackBar ImageJPGQualSlider;
-        private TabPageEx tabPageEx6;
-        private ListViewComboBox AVICodecListViewComboBox;
-        private ColumnHeader columnHeader1;
-        private ColumnHeader columnHeader2;
-        private PictureBox pictureBox1;
-        private ColumnHeader columnHeader3;
-        private ColumnHeader columnHeader4;
-        private TrackBar VideoQualitySlider;
-        private Label label6;
-        private TabControlEx tabIOType;
-        private TabPageEx tabPageEx7;
-        private TabPageEx tabPageEx8;
-        private TabControlEx tabIOSettings;
-        private TabPageEx tabPageEx9;
-        private TabPageEx tabPageEx10;
-        private ImageListEx SliderThumbImages;
-        private TrackBar JPEGSeqQualitySlider;
-        private ButtonEx OutputSizePresets;
-        private FlowLayoutPanel ExportLayoutPanel;
-        private Label label9;
-        private TabPageEx tabPageEx11;
-        private RadioButton OBJ_Group_OnePer;
-        private RadioButton OBJ_Group_ObjType;
-        private RadioButton OBJ_Group_GrobotGroups;
-        private RadioButton OBJ_Group_AllOne;
-        private RadioButton OBJ_Group_Texture;
-        private GroupBox groupBox1;
-        private RadioButton OBJ_Group_Branch;
-        private BallonToolTip ToolTip;
-        private ButtonEx ExportPresetsButton;
-        private ContextMenuStrip ExportPresetsStrip;
-        private ToolStripMenuItem lowToolStripMenuItem;
-        private ToolStripMenuItem mediumToolStripMenuItem;
-        private ToolStripMenuItem highToolStripMenuItem;
-        private ButtonEx IncreaseExportDivs;
-        private ButtonEx DecreaseExportDivs;
-        private ButtonEx ExportOBJ;
-        private ButtonEx PlayMovie;
-        private ButtonEx SaveMovie;
-        private ButtonEx FPSPresets;
-        private ButtonEx ConfigureAVICodec;
-        private TabPageEx tabPageEx12;
-        private Label label10;
-        private CheckBox OBJSaveNormals;
-        private ButtonEx MakeWallpaper;
-        private TextComboBox WallpaperAlignmentDropDown;
-        private Label label11;
-        private ButtonEx ShowTemporalDlg;
         private TrackBar trackBar1;
-        private TabPageEx UniMeshRightPage;
-        private GroupBox UniGroupRadioGroup;
-        private RadioButton GroupPatchRadio;
-        private RadioButton AllSeamsRadio;
-        private RadioButton GroupObjectRadio;
-        private ButtonEx UniObjExportButton;
-        private ButtonEx UniObjRefreshButton;
-        public CheckBoxEx PreviewCheck;
-        private Label PolygonsLabel;
-        public TextComboBox PreviewStyleDropDown;
-        private TabPageEx UniMeshLeftPage;
-        private Label label25;
-        private Label label24;
-        private TrackBar DensitySlider;
-        private Label label26;
-        private TextComboBox DensityTypeDropDown;
-        private Label DensityNumLabel;
-        private Label DensityMinNumLabel;
-        private TrackBar DensityMinSlider;
-        private Label label27;
-        private ButtonEx KeyObjectButton;
-        private TrackBar HiCapSlider;
-        private Label label28;
-        public Label KeyNumLabel;
-        private Label HiCapNumLabel;
-        private Label CreaseWidthNumLabel;
-        private TrackBar CreaseWidthSlider;
-        private Label label35;
-        private Label SeamWidthNumLabel;
-        private TrackBar SeamWidthSlider;
-        private Label label33;
-        private Label SeamRowsNumLabel;
-        private TrackBar SeamRowsSlider;
-        private Label label31;
-        private Label label29;
-        private RadioButton GroupGrobRadio;
-        private CheckBoxEx dontUnifyCheck;
-        private CheckBoxEx testMeshCheck;
-        private CheckBoxEx autoFileSaveCheck;
-        public CheckBoxEx seamSmoothCheck;
-        private Label label30;
-        private TrackBar seamSmoothSlider;
-        private Label seamSmoothNumLabel;
-        private TextComboBox borderSmoothDropDown;
-        private Label label32;
-        private Label borderSmoothNumLabel;
-        private TrackBar borderSmoothSlider;
-        private Label label34;
-        private Label label36;
-        private TextComboBox sharedRemovalDropDown;
-        private TrackBar cubeSizeSlider;
-        private Label cubeSizeNumLabel;
-        private CheckBoxEx dontCenterCheck;
-        private Label label37;
-        private TextComboBox uvTypeDropDown;
-        public CheckBoxEx adjustAllObjCheck;
-        private ButtonEx loadSettingsButton;
-        public Label riseSteepnessNum;
-        public Label creaseRadiusNum;
-        private TrackBar riseSteepnessSlider;
-        private TrackBar creaseRadiusSlider;
-        private Label label40;
-        private Label label39;
-        private TextComboBox vertexMapOutPopup;
-        private Label label38;
-        public Label fieldOffsetNum;
-        private TrackBar fieldOffsetSlider;
-        private Label label41;
-        public CheckBoxEx variDensCheck;
-        private Label label42;
-        private TextComboBox meshTypeDropDown;
-        private Label label43;
-        private Label label44;
-        private Label label45;
-        private ButtonEx pasteSettingsButton;
-        private ButtonEx copySetttingsButton;
-        public TextComboBox settingsGroupPopup;
-        private TrackBar longQuadSlider;
-        private Label longQuadsNum;
-        public CheckBoxEx surfaceRowCheck;
-        public Label bitmapQualityNum;
-        private TrackBar bitmapQualitySlider;
-        private Label label47;
-        private TextComboBox bitmapSizePopup;
-        private Label label46;
-        public TextComboBox bitmapFileTypePopup;
-        public CheckBoxEx useGroupSettingsCheck;
-        public CheckBoxEx bitmapOnlyCheck;
-        private CheckBoxEx addMaterialTagsCheck;
-        public CheckBoxEx mirrorXcheck;
 
-        private IContainer components;
         public bool suppressGroupReset;
         public bool suppressUMeshDlgUpdate;
         private GBMainWnd m_docWnd;
@@ -263,14 +75,14 @@ namespace Grobot
         public unsafe void ClipFromDisplay()
         {
             GBMainWnd docWnd = this.m_docWnd;
-            QDocument qdoc = docWnd.qDoc;
+            QDocument* qdoc = docWnd.qDoc;
             Size size = docWnd.PrimaryViewSize();
             double num = size.Width * 0.5;
-            qdoc.outputClipX1 = num;
-            qdoc.outputClipX0 = -num;
+            qdoc->outputClipX1 = num;
+            qdoc->outputClipX0 = -num;
             double num2 = size.Height * 0.5;
-            qdoc.outputClipY1 = num2;
-            qdoc.outputClipY0 = -num2;
+            qdoc->outputClipY1 = num2;
+            qdoc->outputClipY0 = -num2;
         }
 
         /// <summary>
@@ -280,13 +92,13 @@ namespace Grobot
         /// </summary>
         public unsafe void ClipFromOuput()
         {
-            QDocument qdoc = this.m_docWnd.qDoc;
-            double num = qdoc.outputW * 0.5;
-            qdoc.outputClipX1 = num;
-            qdoc.outputClipX0 = -num;
-            double num2 = qdoc.outputH * 0.5;
-            qdoc.outputClipY1 = num2;
-            qdoc.outputClipY0 = -num2;
+            QDocument* qdoc = this.m_docWnd.qDoc;
+            double num = qdoc->outputW * 0.5;
+            qdoc->outputClipX1 = num;
+            qdoc->outputClipX0 = -num;
+            double num2 = qdoc->outputH * 0.5;
+            qdoc->outputClipY1 = num2;
+            qdoc->outputClipY0 = -num2;
         }
 
         /// <summary>
@@ -351,25 +163,25 @@ namespace Grobot
         /// </summary>
         public unsafe void ResetOutputAspectFromClip()
         {
-            QDocument qdoc = this.m_docWnd.qDoc;
-            int num = qdoc.outputW * qdoc.outputH;
+            QDocument* qdoc = this.m_docWnd.qDoc;
+            int num = qdoc->outputW * qdoc->outputH;
             // Width over height of the clip. A zero-height clip makes this infinite or NaN, and
             // the sizes derived from it are then meaningless.
-            double num2 = (qdoc.outputClipX1 - qdoc.outputClipX0) / (qdoc.outputClipY1 - qdoc.outputClipY0);
+            double num2 = (qdoc->outputClipX1 - qdoc->outputClipX0) / (qdoc->outputClipY1 - qdoc->outputClipY0);
             // When the shape is wider than tall, the short side (H) is solved first. The long side
             // is then found by division, so rounding error lands on the larger number.
             if (num2 > 1.0)
             {
                 int num4;
                 int num3 = (int) Math.Round(Math.Sqrt(num / num2));
-                qdoc.outputH = num3;
+                qdoc->outputH = num3;
                 // Neither side may drop below 8 pixels. This clamp replaces the unclamped value
                 // written just above.
-                qdoc.outputH = Math.Max(num3, 8);
+                qdoc->outputH = Math.Max(num3, 8);
                 // W is divided from the already clamped H. If H was raised to 8, W shrinks to keep
                 // the area.
-                qdoc.outputW = num4 = num / qdoc.outputH;
-                qdoc.outputW = Math.Max(num4, 8);
+                qdoc->outputW = num4 = num / qdoc->outputH;
+                qdoc->outputW = Math.Max(num4, 8);
             }
             else
             {
@@ -378,11 +190,11 @@ namespace Grobot
                 // aspect). The same 8-pixel floor applies, and H is then divided from the clamped
                 // W.
                 int num5 = (int) Math.Round(Math.Sqrt(num * num2));
-                qdoc.outputW = num5;
+                qdoc->outputW = num5;
                 int num8 = Math.Max(num5, 8);
-                qdoc.outputW = num8;
-                qdoc.outputH = num6 = num / num8;
-                qdoc.outputH = Math.Max(num6, 8);
+                qdoc->outputW = num8;
+                qdoc->outputH = num6 = num / num8;
+                qdoc->outputH = Math.Max(num6, 8);
             }
         }
 
@@ -395,6 +207,11 @@ namespace Grobot
             get
             {
                 return this.AlphaSelect.SelectedIndex;
+            }
+            set
+            {
+                this.AlphaSelect.SelectedIndex = value;
+                this.m_docWnd.TemporalSettingsDlg.FilterAlphaValue = value;
             }
         }
 

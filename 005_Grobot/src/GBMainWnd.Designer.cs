@@ -20,6 +20,9 @@ namespace Grobot
             this.MainMenu = new System.Windows.Forms.MenuStrip();
             this.FileMenu = new System.Windows.Forms.ToolStripMenuItem();
             this.ExitMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.OutputImageMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.OutputMovieMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.OutputUniMeshMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.EditMenu = new System.Windows.Forms.ToolStripMenuItem();
             this.ToolsMenu = new System.Windows.Forms.ToolStripMenuItem();
             this.ScriptsMenu = new System.Windows.Forms.ToolStripMenuItem();
@@ -43,6 +46,9 @@ namespace Grobot
             // FileMenu
             // 
             this.FileMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.OutputImageMenuItem,
+            this.OutputMovieMenuItem,
+            this.OutputUniMeshMenuItem,
             this.ExitMenuItem});
             this.FileMenu.Name = "FileMenu";
             this.FileMenu.Text = "&File";
@@ -52,6 +58,24 @@ namespace Grobot
             this.ExitMenuItem.Name = "ExitMenuItem";
             this.ExitMenuItem.Text = "E&xit";
             this.ExitMenuItem.Click += new System.EventHandler(this.ExitMenuItem_Click);
+            // 
+            // OutputImageMenuItem
+            // 
+            this.OutputImageMenuItem.Name = "OutputImageMenuItem";
+            this.OutputImageMenuItem.Text = "Render &Image...";
+            this.OutputImageMenuItem.Click += new System.EventHandler(this.OutputMenuItem_Click);
+            // 
+            // OutputMovieMenuItem
+            // 
+            this.OutputMovieMenuItem.Name = "OutputMovieMenuItem";
+            this.OutputMovieMenuItem.Text = "Render &Movie...";
+            this.OutputMovieMenuItem.Click += new System.EventHandler(this.OutputMenuItem_Click);
+            // 
+            // OutputUniMeshMenuItem
+            // 
+            this.OutputUniMeshMenuItem.Name = "OutputUniMeshMenuItem";
+            this.OutputUniMeshMenuItem.Text = "Export &UniMesh...";
+            this.OutputUniMeshMenuItem.Click += new System.EventHandler(this.OutputMenuItem_Click);
             // 
             // EditMenu
             // 
@@ -108,6 +132,9 @@ namespace Grobot
         private System.Windows.Forms.MenuStrip MainMenu;
         private System.Windows.Forms.ToolStripMenuItem FileMenu;
         private System.Windows.Forms.ToolStripMenuItem ExitMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem OutputImageMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem OutputMovieMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem OutputUniMeshMenuItem;
         private System.Windows.Forms.ToolStripMenuItem EditMenu;
         private System.Windows.Forms.ToolStripMenuItem ToolsMenu;
         private System.Windows.Forms.ToolStripMenuItem ScriptsMenu;

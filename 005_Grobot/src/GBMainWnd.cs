@@ -15,10 +15,14 @@ namespace Grobot
         public QDocument* qDoc;
         public QRenderView* qView;
         public QPrefs* qPrefs;
+        public bool m_showCrop;
+        public GBAnimOutSettings OutPutSettingsDlg;
+        public TemporalSettings TemporalSettingsDlg;
 
         private GBPluginHost m_pluginHost;
         private GBPeriodicTimer m_scriptTimer;
         private GBAppMessageFilter m_msgFilter;
+        private AnimationSettings* m_animSettings;
 
         public GBMainWnd()
         {
@@ -28,6 +32,9 @@ namespace Grobot
             qDoc = Module1.NewDocument();
             qView = qDoc->renderView;
             m_pluginHost = new GBPluginHost((QDocumentBase*)qDoc);
+            m_animSettings = Module1.NewOutputSettings(qDoc);
+            TemporalSettingsDlg = new TemporalSettings(this);
+            OutPutSettingsDlg = new GBAnimOutSettings(this, m_animSettings);
 
             // The left mouse on the primary view drives the current script.
             m_scriptTimer = new GBPeriodicTimer(new GBTimerDelegate(ScriptPeriodic), new GBTimerDelegate(ScriptRedraw),
@@ -119,6 +126,19 @@ namespace Grobot
             Module1.mce(qView, true);
         }
 
+        /// <summary>
+        /// Shows the Output window, for a still image, a movie or the UniMesh.
+        /// </summary>
+        private void OutputMenuItem_Click(object sender, EventArgs e)
+        {
+            OutPutSettingsDlg.ConfigFor(sender == OutputImageMenuItem ? 0 : sender == OutputMovieMenuItem ? 1 : 2);
+            OutPutSettingsDlg.SetExportOptionsFromDoc();
+            if (!OutPutSettingsDlg.Visible)
+                OutPutSettingsDlg.Show(this);
+            else
+                OutPutSettingsDlg.BringToFront();
+        }
+
         private void ExitMenuItem_Click(object sender, EventArgs e)
         {
             Close();
@@ -144,6 +164,9 @@ namespace Grobot
             }
             if (qDoc != null)
             {
+                OutPutSettingsDlg.Dispose();
+                TemporalSettingsDlg.Dispose();
+                Module1.delete(m_animSettings);
                 Module1.DeleteDocument(qDoc);
                 qDoc = null;
                 qView = null;

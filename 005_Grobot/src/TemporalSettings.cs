@@ -1,6 +1,9 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
+using System.Globalization;
+using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 
 namespace Grobot
@@ -1047,6 +1050,38 @@ namespace Grobot
     {
       // Also modify Output Settings Filter Alpha value
       m_docWnd.OutPutSettingsDlg.AlphaCompositeModeIndex = FilterAlpha.SelectedIndex;
+    }
+
+    /// <summary>
+    /// The settings are the public properties above, one "Name=value" line each.
+    /// </summary>
+    private void SaveSettings_Click(object sender, System.EventArgs e)
+    {
+      using (SaveFileDialog dlg = new SaveFileDialog())
+      {
+        dlg.Filter = "Temporal Settings (*.txt)|*.txt";
+        if (dlg.ShowDialog(this) != DialogResult.OK)
+          return;
+        using (StreamWriter writer = new StreamWriter(dlg.FileName))
+          foreach (PropertyInfo prop in typeof(TemporalSettings).GetProperties(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly))
+            writer.WriteLine(prop.Name + "=" + Convert.ToString(prop.GetValue(this, null), CultureInfo.InvariantCulture));
+      }
+    }
+
+    private void LoadSettings_Click(object sender, System.EventArgs e)
+    {
+      using (OpenFileDialog dlg = new OpenFileDialog())
+      {
+        dlg.Filter = "Temporal Settings (*.txt)|*.txt";
+        if (dlg.ShowDialog(this) != DialogResult.OK)
+          return;
+        foreach (string line in File.ReadAllLines(dlg.FileName))
+        {
+          string[] setting = line.Split('=');
+          PropertyInfo prop = typeof(TemporalSettings).GetProperty(setting[0]);
+          prop.SetValue(this, Convert.ChangeType(setting[1], prop.PropertyType, CultureInfo.InvariantCulture), null);
+        }
+      }
     }
   }
 }

@@ -13,6 +13,13 @@ public unsafe struct QDocumentBase
     /// A GCHandle to the managed list of the document's objects (see Module1.DocumentObjects).
     /// </summary>
     public IntPtr objects;
+    // Output window: the crop frame (its corners and size) and the document's changed flag
+    public byte useCrop;
+    public QCropPoint cropLower;
+    public QCropPoint cropUpper;
+    public int cropWidth;
+    public int cropHeight;
+    public int docDirtyFlag;
 }
 
 /// <summary>
@@ -27,6 +34,14 @@ public unsafe struct QDocument
         get { return docBase.renderView; }
         set { docBase.renderView = value; }
     }
+
+    // Output window: the output image size and the part of the scene it shows
+    public int outputW;
+    public int outputH;
+    public double outputClipX0;
+    public double outputClipX1;
+    public double outputClipY0;
+    public double outputClipY1;
 }
 
 /// <summary>
@@ -36,6 +51,16 @@ public unsafe struct QRenderView
 {
     public QDocumentBase* doc;
     public int redrawCount;
+    // Output window: the zoom, the preview's shading and the UniMesh settings
+    public double zoom;
+    public int shadingType;
+    public int mapType;
+    public int meshFlags;
+    public float edgeCreaseWidth;
+    public float fieldOffsetSlider;
+    public int oddFieldOffset;
+    public int longQuadMax;
+    public QRenderViewData d;
 }
 
 public struct HWND__

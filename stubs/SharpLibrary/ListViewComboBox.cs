@@ -8,7 +8,7 @@ namespace SharpLibrary.WinControls
 {
     public class ListViewComboBox : ComboBox
     {
-        private ListView m_listView = new ListView();
+        private ListViewEx m_listView = new ListViewEx();
         private ToolStripDropDown m_dropDown = new ToolStripDropDown();
 
         public ListViewComboBox()
@@ -21,7 +21,7 @@ namespace SharpLibrary.WinControls
             DropDownHeight = 1;
         }
 
-        public ListView ListView
+        public ListViewEx ListView
         {
             get { return m_listView; }
         }
@@ -42,5 +42,15 @@ namespace SharpLibrary.WinControls
                 Text = m_listView.SelectedItems[0].Text;
             m_dropDown.Close();
         }
+    }
+
+    /// <summary>
+    /// The list of a ListViewComboBox: a ListView that can leave its columns unsorted, with room
+    /// around the text it shows when empty.
+    /// </summary>
+    public class ListViewEx : ListView
+    {
+        public bool DisableColumnClickSorting { get; set; }
+        public Rectangle EmptyListTextPadding { get; set; }
     }
 }

@@ -21,6 +21,9 @@ namespace Grobot
             this.FileMenu = new System.Windows.Forms.ToolStripMenuItem();
             this.ExitMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.EditMenu = new System.Windows.Forms.ToolStripMenuItem();
+            this.SelectionToGroupMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.DropClusterMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.NewTextureMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.ToolsMenu = new System.Windows.Forms.ToolStripMenuItem();
             this.ScriptsMenu = new System.Windows.Forms.ToolStripMenuItem();
             this.PrimaryView = new System.Windows.Forms.Panel();
@@ -55,8 +58,30 @@ namespace Grobot
             // 
             // EditMenu
             // 
+            this.EditMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.SelectionToGroupMenuItem,
+            this.DropClusterMenuItem,
+            this.NewTextureMenuItem});
             this.EditMenu.Name = "EditMenu";
             this.EditMenu.Text = "&Edit";
+            // 
+            // SelectionToGroupMenuItem
+            // 
+            this.SelectionToGroupMenuItem.Name = "SelectionToGroupMenuItem";
+            this.SelectionToGroupMenuItem.Text = "Selection to &Group...";
+            this.SelectionToGroupMenuItem.Click += new System.EventHandler(this.SelectionToGroupMenuItem_Click);
+            // 
+            // DropClusterMenuItem
+            // 
+            this.DropClusterMenuItem.Name = "DropClusterMenuItem";
+            this.DropClusterMenuItem.Text = "&Drop Options...";
+            this.DropClusterMenuItem.Click += new System.EventHandler(this.DropClusterMenuItem_Click);
+            // 
+            // NewTextureMenuItem
+            // 
+            this.NewTextureMenuItem.Name = "NewTextureMenuItem";
+            this.NewTextureMenuItem.Text = "New &Texture...";
+            this.NewTextureMenuItem.Click += new System.EventHandler(this.NewTextureMenuItem_Click);
             // 
             // ToolsMenu
             // 
@@ -109,6 +134,9 @@ namespace Grobot
         private System.Windows.Forms.ToolStripMenuItem FileMenu;
         private System.Windows.Forms.ToolStripMenuItem ExitMenuItem;
         private System.Windows.Forms.ToolStripMenuItem EditMenu;
+        private System.Windows.Forms.ToolStripMenuItem SelectionToGroupMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem DropClusterMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem NewTextureMenuItem;
         private System.Windows.Forms.ToolStripMenuItem ToolsMenu;
         private System.Windows.Forms.ToolStripMenuItem ScriptsMenu;
         private System.Windows.Forms.Panel PrimaryView;

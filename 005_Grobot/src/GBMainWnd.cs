@@ -124,6 +124,59 @@ namespace Grobot
             Close();
         }
 
+        /// <summary>
+        /// Places the selection in the default group, a new group of the given name or the group
+        /// picked from the document's groups.
+        /// </summary>
+        private void SelectionToGroupMenuItem_Click(object sender, EventArgs e)
+        {
+            using (SelectionToGroup dlg = new SelectionToGroup((QDocumentBase*)qDoc))
+            {
+                if (dlg.ShowDialog(this) != DialogResult.OK)
+                    return;
+                QGroup* group = null;
+                if (dlg.Option == 1)
+                    group = Module1.NewGroup((QDocumentBase*)qDoc, dlg.NewGroupName);
+                else if (dlg.Option == 2)
+                    group = dlg.m_selGroup;
+                Module1.GroupSelection((QDocumentBase*)qDoc, group);
+            }
+        }
+
+        /// <summary>
+        /// Offers the scale and trim-role choices and, on Add, drops the objects into the touched
+        /// cluster with the settings chosen.
+        /// </summary>
+        private void DropClusterMenuItem_Click(object sender, EventArgs e)
+        {
+            using (DropCluster dlg = new DropCluster())
+            {
+                dlg.scaleDropDown.Items.AddRange(new object[] { "Cluster Scaling", "Dropped Obj Scaling" });
+                dlg.trimRoleDropDown.Items.AddRange(new object[] { "Dropped Obj Roles", "Cluster Roles" });
+                dlg.scaleDropDown.SelectedIndex = 0;
+                dlg.trimRoleDropDown.SelectedIndex = 0;
+                if (dlg.ShowDialog(this) != DialogResult.OK)
+                    return;
+                GBDropClusterSettings drop = new GBDropClusterSettings();
+                drop.custom = dlg.customRadio.Checked;
+                drop.location = dlg.worldCenterRadio.Checked ? 1 : dlg.objCenterRadio.Checked ? 2 : dlg.touchPointRadio.Checked ? 3 : 0;
+                drop.alignToObject = dlg.alignObjCheck.Checked;
+                drop.scale = dlg.scaleDropDown.SelectedIndex;
+                drop.scalePercent = dlg.scaleSlider.Value;
+                drop.trimRoles = dlg.trimRoleDropDown.SelectedIndex;
+                Module1.DropIntoCluster((QDocumentBase*)qDoc, &drop);
+            }
+        }
+
+        private void NewTextureMenuItem_Click(object sender, EventArgs e)
+        {
+            using (GBNewTexture dlg = new GBNewTexture((QDocumentBase*)qDoc, qPrefs))
+            {
+                if (dlg.ShowDialog(this) == DialogResult.OK)
+                    Module1.NewTexture((QDocumentBase*)qDoc, dlg.texName, dlg.texType, dlg.texTiles, dlg.texPeriod, dlg.MapFileDir);
+            }
+        }
+
         /// <summary> 
         /// Clean up any resources being used.
         /// </summary>

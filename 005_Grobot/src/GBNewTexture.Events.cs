@@ -68,7 +68,7 @@ namespace Grobot
 
         private void TilePeriodDefaults_MouseClick(object sender, MouseEventArgs e)
         {
-            
+            Reset();
         }
 
         private void GBNewTexture_FormClosing(object sender, FormClosingEventArgs e)

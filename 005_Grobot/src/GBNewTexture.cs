@@ -74,7 +74,7 @@ namespace Grobot
         public string MapFileDir
         {
             get { return mapFilePath; }
-            set { mapFilePath = value; }
+            set { mapFilePath = value; MapFilePath.Text = value; }
         }
     }
 }

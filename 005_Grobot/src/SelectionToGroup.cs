@@ -239,6 +239,13 @@ namespace Grobot
             contextMenu.Show(SelectGroup, p);
         }
 
+        private unsafe void GroupMenuItem_Click(object sender, EventArgs e)
+        {
+            ToolStripMenuItem menuItem = (ToolStripMenuItem)sender;
+            m_selGroup = (QGroup*)(IntPtr)menuItem.Tag;
+            SelectGroupLabel.Text = menuItem.Text;
+        }
+
         unsafe private void SelectionToGroup_FormClosing(object sender, FormClosingEventArgs e)
         {
             //validate 

@@ -23,6 +23,7 @@ public static unsafe partial class Module1
     public static void DeleteDocument(QDocument* doc)
     {
         GCHandle.FromIntPtr(doc->docBase.objects).Free();
+        DeleteGroupsAndTextures(&doc->docBase);
         delete(doc->renderView);
         delete(doc);
     }

@@ -13,6 +13,11 @@ public unsafe struct QDocumentBase
     /// A GCHandle to the managed list of the document's objects (see Module1.DocumentObjects).
     /// </summary>
     public IntPtr objects;
+    // Groups, dropped clusters and textures (SelectionToGroup, DropCluster, GBNewTexture)
+    public QGroup* groups;
+    public QGroup* selectionGroup;
+    public GBDropClusterSettings lastDrop;
+    public QTexture* textures;
 }
 
 /// <summary>

@@ -4,6 +4,10 @@ using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
+// Mono's Windows Forms is not safe across threads: a dialog's modal loop in one test class upsets
+// the controls of another running beside it, so the test classes run one after another.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Grobot.Tests
 {
     public unsafe class GroupClusterTextureTests

@@ -701,7 +701,7 @@ namespace CalnoNia {
         }
         
         public void Dispose() {
-            this.Finalize();
+            this.Release();
             System.GC.SuppressFinalize(this);
         }
     }

@@ -6,6 +6,15 @@ namespace CalnoNia {
     
     
     /// <summary>
+    /// CoClass lets "new UpdFiles()" create a UpdFilesClass instance.
+    /// </summary>
+    [CoClass(typeof(UpdFilesClass))]
+    [Guid("1066FA28-193D-4744-A7D1-B7E289FB630F")]
+    [ComImport()]
+    public interface UpdFiles : IUpdFiles {
+    }
+    
+    /// <summary>
     /// Classe coclasse UpdFilesClass
     /// </summary>
     [ClassInterface(ClassInterfaceType.None)]

@@ -6,6 +6,15 @@ namespace CalnoNia {
     
     
     /// <summary>
+    /// CoClass lets "new UpdMessages()" create a UpdMessagesClass instance.
+    /// </summary>
+    [CoClass(typeof(UpdMessagesClass))]
+    [Guid("EFB0E17E-6556-45AA-863C-6D42CBDBC36B")]
+    [ComImport()]
+    public interface UpdMessages : IUpdMessages {
+    }
+    
+    /// <summary>
     /// Classe coclasse UpdMessagesClass
     /// </summary>
     [ClassInterface(ClassInterfaceType.None)]

@@ -6,6 +6,15 @@ namespace CalnoNia {
     
     
     /// <summary>
+    /// CoClass lets "new UpdProcess()" create a UpdProcessClass instance.
+    /// </summary>
+    [CoClass(typeof(UpdProcessClass))]
+    [Guid("1DC14399-751C-4E98-95A1-AC9C46257C15")]
+    [ComImport()]
+    public interface UpdProcess : IUpdProcess {
+    }
+    
+    /// <summary>
     /// Classe coclasse UpdProcessClass
     /// </summary>
     [ClassInterface(ClassInterfaceType.None)]

@@ -6,6 +6,15 @@ namespace CalnoNia {
     
     
     /// <summary>
+    /// CoClass lets "new UpdProcesses()" create a UpdProcessesClass instance.
+    /// </summary>
+    [CoClass(typeof(UpdProcessesClass))]
+    [Guid("AFF11453-43C4-4926-B3A5-68E671C031C1")]
+    [ComImport()]
+    public interface UpdProcesses : IUpdProcesses {
+    }
+    
+    /// <summary>
     /// Classe coclasse UpdProcessesClass
     /// </summary>
     [ClassInterface(ClassInterfaceType.None)]

@@ -5,6 +5,15 @@ namespace CalnoNia {
     
     
     /// <summary>
+    /// CoClass lets "new solmenixAppUpdate()" create a solmenixAppUpdateClass instance.
+    /// </summary>
+    [CoClass(typeof(solmenixAppUpdateClass))]
+    [Guid("04678516-5D43-4F21-9A52-452CFF86E1A1")]
+    [ComImport()]
+    public interface solmenixAppUpdate : IwodAppUpdate, _IwodAppUpdateEvents_Event {
+    }
+    
+    /// <summary>
     /// Classe coclasse solmenixAppUpdateClass
     /// </summary>
     [ComSourceInterfaces("CalnoNia._IwodAppUpdateEvents\0\0")]
@@ -67,5 +76,63 @@ namespace CalnoNia {
         [DispId(20)]
         [return: MarshalAs(UnmanagedType.BStr)]
         public virtual extern string get_DialogText([MarshalAs(UnmanagedType.Struct)] object Index);
+        
+        /// <summary>
+        /// The add_/remove_ pairs of _IwodAppUpdateEvents_Event are forwarded by the runtime like
+        /// the members above; they connect handlers to the component's events.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern void add_CloseApp(_IwodAppUpdateEvents_CloseAppEventHandler handler);
+        
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern void remove_CloseApp(_IwodAppUpdateEvents_CloseAppEventHandler handler);
+        
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern void add_CheckDone(_IwodAppUpdateEvents_CheckDoneEventHandler handler);
+        
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern void remove_CheckDone(_IwodAppUpdateEvents_CheckDoneEventHandler handler);
+        
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern void add_StateChange(_IwodAppUpdateEvents_StateChangeEventHandler handler);
+        
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern void remove_StateChange(_IwodAppUpdateEvents_StateChangeEventHandler handler);
+        
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern void add_UpdateDone(_IwodAppUpdateEvents_UpdateDoneEventHandler handler);
+        
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern void remove_UpdateDone(_IwodAppUpdateEvents_UpdateDoneEventHandler handler);
+        
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern void add_FileStart(_IwodAppUpdateEvents_FileStartEventHandler handler);
+        
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern void remove_FileStart(_IwodAppUpdateEvents_FileStartEventHandler handler);
+        
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern void add_FileProgress(_IwodAppUpdateEvents_FileProgressEventHandler handler);
+        
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern void remove_FileProgress(_IwodAppUpdateEvents_FileProgressEventHandler handler);
+        
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern void add_FileDone(_IwodAppUpdateEvents_FileDoneEventHandler handler);
+        
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern void remove_FileDone(_IwodAppUpdateEvents_FileDoneEventHandler handler);
+        
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern void add_DownloadDone(_IwodAppUpdateEvents_DownloadDoneEventHandler handler);
+        
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern void remove_DownloadDone(_IwodAppUpdateEvents_DownloadDoneEventHandler handler);
+        
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern void add_PrevDetected(_IwodAppUpdateEvents_PrevDetectedEventHandler handler);
+        
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern void remove_PrevDetected(_IwodAppUpdateEvents_PrevDetectedEventHandler handler);
     }
 }

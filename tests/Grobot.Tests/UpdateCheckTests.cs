@@ -1,0 +1,67 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.InteropServices;
+using AxCalnoNia;
+using CalnoNia;
+using Xunit;
+
+namespace Grobot.Tests
+{
+    public class UpdateCheckTests
+    {
+        // The component's callbacks come in through the sink the wrapper creates in CreateSink;
+        // under Mono there is no component, so the sink is called as the component would call it.
+        [Fact]
+        public void SinkCallbacksReachTheWrappersEventsWithTheirValues()
+        {
+            AxwodAppUpdate ax = new AxwodAppUpdate();
+            List<string> got = new List<string>();
+            ax.CloseApp += (s, e) => got.Add("CloseApp " + (s == ax));
+            ax.PrevDetected += (s, e) => got.Add("PrevDetected " + (s == ax));
+            ax.CheckDone += (s, e) => got.Add("CheckDone " + (s == ax) + " " + e.newFiles + " " + e.errorCode + " " + e.errorText);
+            ax.StateChange += (s, e) => got.Add("StateChange " + e.oldState);
+            ax.UpdateDone += (s, e) => got.Add("UpdateDone " + e.errorCode + " " + e.errorText);
+            ax.FileStart += (s, e) => got.Add("FileStart " + (e.file == null));
+            ax.FileProgress += (s, e) => got.Add("FileProgress " + e.position + "/" + e.total);
+            ax.FileDone += (s, e) => got.Add("FileDone " + e.errorCode + " " + e.errorText);
+            ax.DownloadDone += (s, e) => got.Add("DownloadDone " + e.errorCode + " " + e.errorText);
+
+            _IwodAppUpdateEvents sink = new AxwodAppUpdateEventMulticaster(ax);
+            sink.StateChange(UpdateStates.StateNotConnected);
+            sink.CheckDone(2, 0, "2 new files");
+            sink.FileStart(null);
+            sink.FileProgress(null, 512, 2048);
+            sink.FileDone(null, 7, "file failed");
+            sink.DownloadDone(0, "");
+            sink.UpdateDone(5, "update failed");
+            sink.PrevDetected();
+            sink.CloseApp();
+
+            Assert.Equal(new[] {
+                "StateChange StateNotConnected", "CheckDone True 2 0 2 new files", "FileStart True",
+                "FileProgress 512/2048", "FileDone 7 file failed", "DownloadDone 0 ", "UpdateDone 5 update failed",
+                "PrevDetected True", "CloseApp True" }, got);
+        }
+
+        // "new UpdFiles()" and the like reach their coclass only when the interface is ComImport
+        // with a CoClass, and it must be the same COM interface (GUID) as the one it extends.
+        [Fact]
+        public void CoclassInterfacesNameTheirClassesAsTheRuntimeExpects()
+        {
+            Type[,] pairs = {
+                { typeof(UpdFiles), typeof(UpdFilesClass), typeof(IUpdFiles) },
+                { typeof(UpdMessages), typeof(UpdMessagesClass), typeof(IUpdMessages) },
+                { typeof(UpdProcess), typeof(UpdProcessClass), typeof(IUpdProcess) },
+                { typeof(UpdProcesses), typeof(UpdProcessesClass), typeof(IUpdProcesses) },
+                { typeof(solmenixAppUpdate), typeof(solmenixAppUpdateClass), typeof(IwodAppUpdate) } };
+            for (int i = 0; i < pairs.GetLength(0); i++)
+            {
+                Assert.True(pairs[i, 0].IsImport, pairs[i, 0].Name);
+                Assert.Equal(pairs[i, 1], ((CoClassAttribute)Attribute.GetCustomAttribute(pairs[i, 0], typeof(CoClassAttribute))).CoClass);
+                Assert.Equal(pairs[i, 2].GUID, pairs[i, 0].GUID);
+                Assert.True(pairs[i, 2].IsAssignableFrom(pairs[i, 0]));
+            }
+            Assert.True(typeof(_IwodAppUpdateEvents_Event).IsAssignableFrom(typeof(solmenixAppUpdate)));
+        }
+    }
+}

@@ -21,6 +21,10 @@ namespace Grobot
             this.FileMenu = new System.Windows.Forms.ToolStripMenuItem();
             this.ExitMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.EditMenu = new System.Windows.Forms.ToolStripMenuItem();
+            this.PrefsMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.ObjectTagMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.NumericInputMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.StripScaleMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.ToolsMenu = new System.Windows.Forms.ToolStripMenuItem();
             this.ScriptsMenu = new System.Windows.Forms.ToolStripMenuItem();
             this.PrimaryView = new System.Windows.Forms.Panel();
@@ -55,8 +59,37 @@ namespace Grobot
             // 
             // EditMenu
             // 
+            this.EditMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.PrefsMenuItem,
+            this.ObjectTagMenuItem,
+            this.NumericInputMenuItem,
+            this.StripScaleMenuItem});
             this.EditMenu.Name = "EditMenu";
             this.EditMenu.Text = "&Edit";
+            // 
+            // PrefsMenuItem
+            // 
+            this.PrefsMenuItem.Name = "PrefsMenuItem";
+            this.PrefsMenuItem.Text = "&Preferences...";
+            this.PrefsMenuItem.Click += new System.EventHandler(this.PrefsMenuItem_Click);
+            // 
+            // ObjectTagMenuItem
+            // 
+            this.ObjectTagMenuItem.Name = "ObjectTagMenuItem";
+            this.ObjectTagMenuItem.Text = "Object &Tag...";
+            this.ObjectTagMenuItem.Click += new System.EventHandler(this.ObjectTagMenuItem_Click);
+            // 
+            // NumericInputMenuItem
+            // 
+            this.NumericInputMenuItem.Name = "NumericInputMenuItem";
+            this.NumericInputMenuItem.Text = "&Numeric Input...";
+            this.NumericInputMenuItem.Click += new System.EventHandler(this.NumericInputMenuItem_Click);
+            // 
+            // StripScaleMenuItem
+            // 
+            this.StripScaleMenuItem.Name = "StripScaleMenuItem";
+            this.StripScaleMenuItem.Text = "&Scale Strip Objects...";
+            this.StripScaleMenuItem.Click += new System.EventHandler(this.StripScaleMenuItem_Click);
             // 
             // ToolsMenu
             // 
@@ -109,6 +142,10 @@ namespace Grobot
         private System.Windows.Forms.ToolStripMenuItem FileMenu;
         private System.Windows.Forms.ToolStripMenuItem ExitMenuItem;
         private System.Windows.Forms.ToolStripMenuItem EditMenu;
+        private System.Windows.Forms.ToolStripMenuItem PrefsMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem ObjectTagMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem NumericInputMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem StripScaleMenuItem;
         private System.Windows.Forms.ToolStripMenuItem ToolsMenu;
         private System.Windows.Forms.ToolStripMenuItem ScriptsMenu;
         private System.Windows.Forms.Panel PrimaryView;

@@ -19,6 +19,8 @@ namespace Grobot
         private GBPluginHost m_pluginHost;
         private GBPeriodicTimer m_scriptTimer;
         private GBAppMessageFilter m_msgFilter;
+        private NumericInput m_numericInput;
+        private QObjectBlob m_numericBlob;
 
         public GBMainWnd()
         {
@@ -124,6 +126,117 @@ namespace Grobot
             Close();
         }
 
+        /// <summary>
+        /// Makes the current document the template for new documents.
+        /// </summary>
+        public void UpdateTemplate()
+        {
+            Module1.UpdateTemplate((QDocumentBase*)qDoc, qPrefs);
+        }
+
+        /// <summary>
+        /// The dialog's check boxes write the preferences as they are clicked; OK keeps Use Template.
+        /// </summary>
+        private void PrefsMenuItem_Click(object sender, EventArgs e)
+        {
+            using (GBPrefs dlg = new GBPrefs(this))
+            {
+                dlg.ExclGeom = qPrefs->ExcludeGeometry;
+                dlg.UseGLLists = qPrefs->UseGDIList;
+                dlg.CheckUpdates = qPrefs->bCheckUpdates;
+                dlg.UseTmpl = qPrefs->UseTemplate;
+                if (dlg.ShowDialog(this) == DialogResult.OK)
+                    qPrefs->UseTemplate = dlg.UseTmpl;
+            }
+        }
+
+        private void ObjectTagMenuItem_Click(object sender, EventArgs e)
+        {
+            QObjectBlob blob = Module1.SelectedBlob((QDocumentBase*)qDoc);
+            if (blob == null)
+                return;
+            using (ObjectTagBox dlg = new ObjectTagBox())
+            {
+                dlg.TagString = blob.tag;
+                if (dlg.ShowDialog(this) == DialogResult.OK)
+                    blob.tag = dlg.TagString;
+            }
+        }
+
+        /// <summary>
+        /// Scales the selected object's strip by the percentage chosen.
+        /// </summary>
+        private void StripScaleMenuItem_Click(object sender, EventArgs e)
+        {
+            QObjectBlob blob = Module1.SelectedBlob((QDocumentBase*)qDoc);
+            if (blob == null)
+                return;
+            using (GBStripObjScale dlg = new GBStripObjScale())
+            {
+                dlg.PercentScale = 100;
+                if (dlg.ShowDialog(this) == DialogResult.OK)
+                {
+                    blob.stripScale = blob.stripScale * dlg.PercentScale / 100.0;
+                    Module1.mce(qView, true);
+                }
+            }
+        }
+
+        /// <summary>
+        /// The spinners of the numeric input window: position, rotation, then the ten parameters.
+        /// </summary>
+        private NumericUpDown[] NumericBoxes()
+        {
+            NumericInput n = m_numericInput;
+            return new NumericUpDown[] { n.posx, n.posy, n.posz, n.rotx, n.roty, n.rotz,
+                n.par0, n.par1, n.par2, n.par3, n.par4, n.par5, n.par6, n.par7, n.par8, n.par9 };
+        }
+
+        /// <summary>
+        /// Shows the numeric input window filled from the selected object; each number changed
+        /// there goes to that object at once.
+        /// </summary>
+        private void NumericInputMenuItem_Click(object sender, EventArgs e)
+        {
+            QObjectBlob blob = Module1.SelectedBlob((QDocumentBase*)qDoc);
+            if (blob == null)
+                return;
+            if (m_numericInput == null)
+            {
+                m_numericInput = new NumericInput(this);
+                foreach (NumericUpDown box in NumericBoxes())
+                    box.ValueChanged += new EventHandler(NumericInput_ValueChanged);
+            }
+            // Filling writes nothing back.
+            m_numericBlob = null;
+            NumericUpDown[] boxes = NumericBoxes();
+            for (int i = 0; i < 3; i++)
+            {
+                boxes[i].Value = (decimal)blob.pos[i];
+                boxes[i + 3].Value = (decimal)blob.rot[i];
+            }
+            for (int i = 0; i < 10; i++)
+                boxes[i + 6].Value = (decimal)blob.par[i];
+            m_numericBlob = blob;
+            m_numericInput.Show();
+            m_numericInput.Activate();
+        }
+
+        private void NumericInput_ValueChanged(object sender, EventArgs e)
+        {
+            if (m_numericBlob == null)
+                return;
+            int i = Array.IndexOf(NumericBoxes(), sender);
+            double v = (double)((NumericUpDown)sender).Value;
+            if (i < 3)
+                m_numericBlob.pos[i] = v;
+            else if (i < 6)
+                m_numericBlob.rot[i - 3] = v;
+            else
+                m_numericBlob.par[i - 6] = v;
+            Module1.mce(qView, true);
+        }
+
         /// <summary> 
         /// Clean up any resources being used.
         /// </summary>
@@ -135,6 +248,8 @@ namespace Grobot
                 {
                     components.Dispose();
                 }
+                if (m_numericInput != null)
+                    m_numericInput.Dispose();
             }
             if (m_msgFilter != null)
             {

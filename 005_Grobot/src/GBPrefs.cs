@@ -11,7 +11,7 @@ namespace Grobot
     /// Preferences dialog. Each checkbox click writes to m_docWnd.qPrefs at once, so changes take
     /// effect before OK or Cancel is pressed.
     /// </summary>
-    public class GBPrefs : Form
+    public unsafe class GBPrefs : Form
     {
         private CheckBox ExcludeGeometry;
         private CheckBox UseGLDispLists;
@@ -55,7 +55,7 @@ namespace Grobot
         /// </summary>
         private void ExcludeGeometry_Click(object sender, EventArgs e)
         {
-            this.m_docWnd.qPrefs.ExcludeGeometry = this.ExcludeGeometry.Checked;
+            this.m_docWnd.qPrefs->ExcludeGeometry = this.ExcludeGeometry.Checked;
         }
 
         private void GBPrefs_Load(object sender, EventArgs e)
@@ -206,7 +206,7 @@ namespace Grobot
 
         private void UpdateCheck_Click(object sender, EventArgs e)
         {
-            this.m_docWnd.qPrefs.bCheckUpdates = this.UpdateCheck.Checked;
+            this.m_docWnd.qPrefs->bCheckUpdates = this.UpdateCheck.Checked;
         }
 
         /// <summary>
@@ -224,7 +224,7 @@ namespace Grobot
         /// </summary>
         private void UseGLDispLists_Click(object sender, EventArgs e)
         {
-            this.m_docWnd.qPrefs.UseGDIList = this.UseGLDispLists.Checked;
+            this.m_docWnd.qPrefs->UseGDIList = this.UseGLDispLists.Checked;
             MessageBox.Show("You must quit and restart GroBoto for this setting change to be in effect.", "Option Change Requires Restart", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
         }
 

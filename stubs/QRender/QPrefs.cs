@@ -8,4 +8,9 @@ using System;
 public unsafe struct QPrefs
 {
     public fixed char dataFolder[260];
+    // Preferences (GBPrefs); all off in new preferences.
+    public bool ExcludeGeometry;
+    public bool bCheckUpdates;
+    public bool UseGDIList;
+    public bool UseTemplate;
 }

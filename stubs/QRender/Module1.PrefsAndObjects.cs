@@ -1,0 +1,36 @@
+// Stand-in for the native engine's functions on preferences, the template and the selected object
+// (see Module1.cs).
+using System.Collections.Generic;
+using GBGeometry;
+
+public static unsafe partial class Module1
+{
+    /// <summary>
+    /// The objects new documents start from, kept by UpdateTemplate; null until then.
+    /// </summary>
+    public static List<GBObject> templateObjects;
+
+    /// <summary>
+    /// Makes the document the template for new documents; with ExcludeGeometry set its objects
+    /// are left out.
+    /// </summary>
+    public static void UpdateTemplate(QDocumentBase* doc, QPrefs* prefs)
+    {
+        templateObjects = prefs->ExcludeGeometry ? new List<GBObject>() : new List<GBObject>(DocumentObjects(doc));
+    }
+
+    /// <summary>
+    /// The engine data of the document's selected object, made when first asked for; null when the
+    /// document is empty. The engine selects each object as it is added, so it is the last one.
+    /// </summary>
+    public static QObjectBlob SelectedBlob(QDocumentBase* doc)
+    {
+        List<GBObject> objects = DocumentObjects(doc);
+        if (objects.Count == 0)
+            return null;
+        GBObject obj = objects[objects.Count - 1];
+        if (obj.m_blob == null)
+            obj.m_blob = new QObjectBlob();
+        return (QObjectBlob)obj.m_blob;
+    }
+}

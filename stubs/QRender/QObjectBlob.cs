@@ -1,0 +1,16 @@
+// Stand-in for the engine side of a scene object (GBObject.m_blob, "the C++ part of the object"):
+// the data the object dialogs read and write, held plainly.
+using GBGeometry;
+using GBMath;
+
+/// <summary>
+/// A scene object's tag, position, rotation, ten parameters and strip scale (1 is unscaled).
+/// </summary>
+public class QObjectBlob : GBBlob
+{
+    public string tag = "";
+    public V3 pos;
+    public V3 rot;
+    public double[] par = new double[10];
+    public double stripScale = 1.0;
+}

@@ -129,6 +129,7 @@ namespace Grobot
             this.MainMenuStrip = this.MainMenu;
             this.Name = "GBMainWnd";
             this.Text = "Grobot";
+            this.Load += new System.EventHandler(this.GBMainWnd_Load);
             this.MainMenu.ResumeLayout(false);
             this.MainMenu.PerformLayout();
             this.ResumeLayout(false);

@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
+using AxCalnoNia;
 using GBInterfaces;
 
 namespace Grobot
@@ -19,6 +20,7 @@ namespace Grobot
         private GBPluginHost m_pluginHost;
         private GBPeriodicTimer m_scriptTimer;
         private GBAppMessageFilter m_msgFilter;
+        private AxwodAppUpdate m_appUpdate;
         private NumericInput m_numericInput;
         private QObjectBlob m_numericBlob;
 
@@ -38,6 +40,53 @@ namespace Grobot
             Application.AddMessageFilter(m_msgFilter);
 
             LoadPlugins(Path.Combine(Path.GetDirectoryName(typeof(GBMainWnd).Assembly.Location), "Plugins"));
+        }
+
+        private void GBMainWnd_Load(object sender, EventArgs e)
+        {
+            if (qPrefs->bCheckUpdates)
+                CheckForUpdates();
+        }
+
+        /// <summary>
+        /// Asks the update component to check for program updates; AppUpdate_CheckDone reports what
+        /// it found. Where the component can't be created (it is an ActiveX control), that is
+        /// reported instead.
+        /// </summary>
+        private void CheckForUpdates()
+        {
+            try
+            {
+                m_appUpdate = new AxwodAppUpdate();
+                m_appUpdate.CheckDone += new _IwodAppUpdateEvents_CheckDoneEventHandler(AppUpdate_CheckDone);
+                m_appUpdate.CloseApp += new EventHandler(AppUpdate_CloseApp);
+                m_appUpdate.CreateControl();
+                m_appUpdate.Check(Type.Missing, false);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(this, "Could not check for updates: " + ex.Message, "Grobot");
+            }
+        }
+
+        private void AppUpdate_CheckDone(object sender, _IwodAppUpdateEvents_CheckDoneEvent e)
+        {
+            string report;
+            if (e.errorCode != 0)
+                report = "The update check failed: " + e.errorText;
+            else if (e.newFiles > 0)
+                report = e.newFiles + " updated files are available.";
+            else
+                report = "Grobot is up to date.";
+            MessageBox.Show(this, report, "Grobot");
+        }
+
+        /// <summary>
+        /// The update component asks the program to close, so that it can replace its files.
+        /// </summary>
+        private void AppUpdate_CloseApp(object sender, EventArgs e)
+        {
+            Close();
         }
 
         /// <summary>
@@ -250,6 +299,8 @@ namespace Grobot
                 }
                 if (m_numericInput != null)
                     m_numericInput.Dispose();
+                if (m_appUpdate != null)
+                    m_appUpdate.Dispose();
             }
             if (m_msgFilter != null)
             {

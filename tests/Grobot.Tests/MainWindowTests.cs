@@ -9,6 +9,9 @@ using GBInterfaces;
 using GBMath;
 using Xunit;
 
+// Windows Forms under Mono draws text through libgdiplus, which is not safe across test threads.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Grobot.Tests
 {
     public unsafe class MainWindowTests

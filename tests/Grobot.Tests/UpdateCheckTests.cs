@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Reflection;
 using System.Runtime.InteropServices;
+using Grobot;
 using AxCalnoNia;
 using CalnoNia;
 using Xunit;
@@ -62,6 +64,41 @@ namespace Grobot.Tests
                 Assert.True(pairs[i, 2].IsAssignableFrom(pairs[i, 0]));
             }
             Assert.True(typeof(_IwodAppUpdateEvents_Event).IsAssignableFrom(typeof(solmenixAppUpdate)));
+        }
+    
+        // Mono's message box draws its text itself, from this field.
+        private static string MessageText(System.Windows.Forms.Form box)
+        {
+            return (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
+        }
+
+        // With the preference set, the main window asks the component for a check as it opens;
+        // here the ActiveX control can't be created, and that is what the user is told. The
+        // component's answers then come in through the wrapper's sink.
+        [Fact]
+        public unsafe void MainWindowChecksWhenThePreferenceAsksAndReportsTheResult()
+        {
+            List<string> messages = new List<string>();
+            using (GBMainWnd wnd = new GBMainWnd())
+            {
+                wnd.qPrefs->bCheckUpdates = true;
+                PrefsAndObjectDialogsTests.WhenShown("MessageBoxForm", box => { messages.Add(MessageText(box)); box.Close(); });
+                wnd.Show();
+                Assert.StartsWith("Could not check for updates", messages[0]);
+
+                AxwodAppUpdate ax = (AxwodAppUpdate)typeof(GBMainWnd)
+                    .GetField("m_appUpdate", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(wnd);
+                _IwodAppUpdateEvents sink = new AxwodAppUpdateEventMulticaster(ax);
+                PrefsAndObjectDialogsTests.WhenShown("MessageBoxForm", box => { messages.Add(MessageText(box)); box.Close(); });
+                sink.CheckDone(3, 0, "");
+                PrefsAndObjectDialogsTests.WhenShown("MessageBoxForm", box => { messages.Add(MessageText(box)); box.Close(); });
+                sink.CheckDone(0, 12, "no connection");
+                Assert.Equal(new[] { "3 updated files are available.", "The update check failed: no connection" },
+                    messages.GetRange(1, 2));
+
+                sink.CloseApp();
+                Assert.False(wnd.Visible);
+            }
         }
     }
 }

@@ -4,55 +4,21 @@ using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
-// Mono's Windows Forms is not safe across threads: a dialog's modal loop in one test class upsets
-// the controls of another running beside it, so the test classes run one after another.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace Grobot.Tests
 {
     public unsafe class GroupClusterTextureTests
     {
-        /// <summary>
-        /// Runs act on the next form of type T that opens (a modal dialog shown by a menu item).
-        /// </summary>
-        internal static void WhenOpen<T>(Action<T> act) where T : Form
+        private static void WhenShown<T>(Action<T> act) where T : Form
         {
-            EventHandler idle = null;
-            idle = delegate
-            {
-                foreach (Form form in Application.OpenForms)
-                {
-                    if (form is T && form.Visible)
-                    {
-                        Application.Idle -= idle;
-                        act((T)form);
-                        return;
-                    }
-                }
-            };
-            Application.Idle += idle;
+            PrefsAndObjectDialogsTests.WhenShown(typeof(T).Name, f => act((T)f));
         }
 
         /// <summary>
-        /// Closes the next message box with that caption and counts it.
+        /// Closes the next message box, keeping its caption.
         /// </summary>
-        private static void CloseMessage(string caption, int[] count)
+        private static void CloseMessage(string[] caption)
         {
-            EventHandler idle = null;
-            idle = delegate
-            {
-                foreach (Form form in Application.OpenForms)
-                {
-                    if (form.Text == caption)
-                    {
-                        Application.Idle -= idle;
-                        count[0]++;
-                        form.Close();
-                        return;
-                    }
-                }
-            };
-            Application.Idle += idle;
+            PrefsAndObjectDialogsTests.WhenShown("MessageBoxForm", f => { caption[0] = f.Text; f.Close(); });
         }
 
         private static void MouseClick(Control c)
@@ -88,7 +54,7 @@ namespace Grobot.Tests
                 QGroup* leaves = Module1.NewGroup(doc, "Leaves");
                 wnd.Show();
                 string label = null;
-                WhenOpen<SelectionToGroup>(dlg =>
+                WhenShown<SelectionToGroup>(dlg =>
                 {
                     dlg.Option = 2;
                     PickGroup(dlg, doc, "Leaves");
@@ -99,7 +65,7 @@ namespace Grobot.Tests
                 Assert.Equal("Leaves", label);
                 Assert.True(doc->selectionGroup == leaves);
 
-                WhenOpen<SelectionToGroup>(dlg =>
+                WhenShown<SelectionToGroup>(dlg =>
                 {
                     dlg.Option = 1;
                     dlg.NewGroupName = "Roots";
@@ -120,17 +86,17 @@ namespace Grobot.Tests
                 Module1.NewGroup(doc, "Trunk");
                 SelectionToGroup dlg = new SelectionToGroup(doc);
                 dlg.Show();
-                int[] nameMsgs = { 0 }, groupMsgs = { 0 };
+                string[] caption = { null };
                 dlg.Option = 1;
-                CloseMessage("Group Name Not Specified", nameMsgs);
+                CloseMessage(caption);
                 dlg.Close();
-                Assert.Equal(1, nameMsgs[0]);
+                Assert.Equal("Group Name Not Specified", caption[0]);
                 Assert.False(dlg.IsDisposed);
 
                 dlg.Option = 2;
-                CloseMessage("Group Not Specified", groupMsgs);
+                CloseMessage(caption);
                 dlg.Close();
-                Assert.Equal(1, groupMsgs[0]);
+                Assert.Equal("Group Not Specified", caption[0]);
                 Assert.False(dlg.IsDisposed);
 
                 PickGroup(dlg, doc, "Trunk");
@@ -147,7 +113,7 @@ namespace Grobot.Tests
                 wnd.Show();
                 int items = 0;
                 bool enabled = false;
-                WhenOpen<DropCluster>(dlg =>
+                WhenShown<DropCluster>(dlg =>
                 {
                     items = dlg.scaleDropDown.Items.Count + dlg.trimRoleDropDown.Items.Count;
                     dlg.customRadio.PerformClick();
@@ -182,7 +148,7 @@ namespace Grobot.Tests
                 {
                     wnd.Show();
                     string label = null;
-                    WhenOpen<GBNewTexture>(dlg =>
+                    WhenShown<GBNewTexture>(dlg =>
                     {
                         MouseClick(MainWindowTests.Find<Button>(dlg, "SelectLibraryMap"));
                         dlg.MapLibMenu.Items[0].PerformClick();

@@ -7,11 +7,7 @@ using System.Threading;
 
 using BraraFen;
 using ToolTipLibrary;
-using DisplayControl;
-using SharpLibrary.Graphs;
 using SharpLibrary.WinControls;
-using SharpLibrary.GraphicsUtils;
-using GrobotInterface;
 
 
 
@@ -23,7 +19,7 @@ namespace Grobot
         protected double m_minZ;
         protected double m_maxZ;
         protected double m_opacity;
-        protected int m_loadedHeight;
+        protected int m_loadedHeight = -1;
         protected int m_initing;
         
 

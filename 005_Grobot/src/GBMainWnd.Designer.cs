@@ -22,6 +22,8 @@ namespace Grobot
             this.ExitMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.EditMenu = new System.Windows.Forms.ToolStripMenuItem();
             this.ToolsMenu = new System.Windows.Forms.ToolStripMenuItem();
+            this.ContrastMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.FogMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.ScriptsMenu = new System.Windows.Forms.ToolStripMenuItem();
             this.PrimaryView = new System.Windows.Forms.Panel();
             this.PluginPanels = new System.Windows.Forms.TabControl();
@@ -60,8 +62,23 @@ namespace Grobot
             // 
             // ToolsMenu
             // 
+            this.ToolsMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.ContrastMenuItem,
+            this.FogMenuItem});
             this.ToolsMenu.Name = "ToolsMenu";
             this.ToolsMenu.Text = "&Tools";
+            // 
+            // ContrastMenuItem
+            // 
+            this.ContrastMenuItem.Name = "ContrastMenuItem";
+            this.ContrastMenuItem.Text = "&Color Adjust Filters...";
+            this.ContrastMenuItem.Click += new System.EventHandler(this.ContrastMenuItem_Click);
+            // 
+            // FogMenuItem
+            // 
+            this.FogMenuItem.Name = "FogMenuItem";
+            this.FogMenuItem.Text = "Adjust &Fog...";
+            this.FogMenuItem.Click += new System.EventHandler(this.FogMenuItem_Click);
             // 
             // ScriptsMenu
             // 
@@ -110,6 +127,8 @@ namespace Grobot
         private System.Windows.Forms.ToolStripMenuItem ExitMenuItem;
         private System.Windows.Forms.ToolStripMenuItem EditMenu;
         private System.Windows.Forms.ToolStripMenuItem ToolsMenu;
+        private System.Windows.Forms.ToolStripMenuItem ContrastMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem FogMenuItem;
         private System.Windows.Forms.ToolStripMenuItem ScriptsMenu;
         private System.Windows.Forms.Panel PrimaryView;
         private System.Windows.Forms.TabControl PluginPanels;

@@ -19,6 +19,7 @@ namespace Grobot
         private GBPluginHost m_pluginHost;
         private GBPeriodicTimer m_scriptTimer;
         private GBAppMessageFilter m_msgFilter;
+        private GBFogWin m_fogWin;
 
         public GBMainWnd()
         {
@@ -122,6 +123,25 @@ namespace Grobot
         private void ExitMenuItem_Click(object sender, EventArgs e)
         {
             Close();
+        }
+
+        private void ContrastMenuItem_Click(object sender, EventArgs e)
+        {
+            using (GBContrast dlg = new GBContrast((QDocumentBase*)qDoc, qView))
+                dlg.ShowDialog(this);
+        }
+
+        /// <summary>
+        /// Shows the fog window, made once and owned by this window, whose document it adjusts.
+        /// </summary>
+        private void FogMenuItem_Click(object sender, EventArgs e)
+        {
+            if (m_fogWin == null)
+            {
+                m_fogWin = new GBFogWin();
+                m_fogWin.Owner = this;
+            }
+            m_fogWin.Show();
         }
 
         /// <summary> 

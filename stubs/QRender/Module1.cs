@@ -17,6 +17,9 @@ public static unsafe partial class Module1
         view->doc = (QDocumentBase*)doc;
         doc->renderView = view;
         doc->docBase.objects = GCHandle.ToIntPtr(GCHandle.Alloc(new List<GBObject>()));
+        // Neutral colour filters; the scene's depth runs over 0..100, fogged from front to back.
+        view->contrast = view->saturation = 1.0;
+        doc->docBase.maxZ = doc->docBase.fog.fogFar = 100.0;
         return doc;
     }
 

@@ -13,6 +13,10 @@ public unsafe struct QDocumentBase
     /// A GCHandle to the managed list of the document's objects (see Module1.DocumentObjects).
     /// </summary>
     public IntPtr objects;
+    // Fog (GBFogWin): the document's fog and the depth range of its scene
+    public QFogSettings fog;
+    public double minZ;
+    public double maxZ;
 }
 
 /// <summary>
@@ -36,6 +40,12 @@ public unsafe struct QRenderView
 {
     public QDocumentBase* doc;
     public int redrawCount;
+    // Colour filters (GBContrast): contrast and saturation are multipliers, brightness an
+    // offset, hue an angle in radians
+    public double contrast;
+    public double saturation;
+    public double brightness;
+    public double hue;
 }
 
 public struct HWND__

@@ -18,6 +18,10 @@ public unsafe struct QDocumentBase
     public QGroup* selectionGroup;
     public GBDropClusterSettings lastDrop;
     public QTexture* textures;
+    // Fog (GBFogWin): the document's fog and the depth range of its scene
+    public QFogSettings fog;
+    public double minZ;
+    public double maxZ;
 }
 
 /// <summary>
@@ -41,6 +45,12 @@ public unsafe struct QRenderView
 {
     public QDocumentBase* doc;
     public int redrawCount;
+    // Colour filters (GBContrast): contrast and saturation are multipliers, brightness an
+    // offset, hue an angle in radians
+    public double contrast;
+    public double saturation;
+    public double brightness;
+    public double hue;
 }
 
 public struct HWND__

@@ -75,11 +75,11 @@ namespace ToolTipLibrary
 
 		protected override void Dispose( bool disposing )
 		{
-			// The native window is only destroyed if it was ever created, which happens when the
-			// first extended control gets a handle.
+			// The native window, if it was ever created (when the first extended control gets a
+			// handle), is let go and goes with its owner form: Mono can't destroy a bare NativeWindow.
 			if (m_window.Handle != IntPtr.Zero)
 			{
-				m_window.DestroyHandle();
+				m_window.ReleaseHandle();
 			}
 
 			base.Dispose (disposing);

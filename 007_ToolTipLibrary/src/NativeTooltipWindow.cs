@@ -53,7 +53,7 @@ namespace ToolTipLibrary
 			cp.Style = unchecked (NativeMethods.WS_POPUP | 0x01);
 			// TTS_BALLOON is declared but not set in this style.
 			cp.ExStyle = 0;
-			cp.Caption = null;
+			cp.Caption = "";
 
 			return cp;
 		}

@@ -26,6 +26,7 @@ namespace Grobot
             this.NumericInputMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.StripScaleMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.ToolsMenu = new System.Windows.Forms.ToolStripMenuItem();
+            this.GradientsMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.ScriptsMenu = new System.Windows.Forms.ToolStripMenuItem();
             this.PrimaryView = new System.Windows.Forms.Panel();
             this.PluginPanels = new System.Windows.Forms.TabControl();
@@ -93,8 +94,16 @@ namespace Grobot
             // 
             // ToolsMenu
             // 
+            this.ToolsMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.GradientsMenuItem});
             this.ToolsMenu.Name = "ToolsMenu";
             this.ToolsMenu.Text = "&Tools";
+            // 
+            // GradientsMenuItem
+            // 
+            this.GradientsMenuItem.Name = "GradientsMenuItem";
+            this.GradientsMenuItem.Text = "&Gradients...";
+            this.GradientsMenuItem.Click += new System.EventHandler(this.GradientsMenuItem_Click);
             // 
             // ScriptsMenu
             // 
@@ -148,6 +157,7 @@ namespace Grobot
         private System.Windows.Forms.ToolStripMenuItem NumericInputMenuItem;
         private System.Windows.Forms.ToolStripMenuItem StripScaleMenuItem;
         private System.Windows.Forms.ToolStripMenuItem ToolsMenu;
+        private System.Windows.Forms.ToolStripMenuItem GradientsMenuItem;
         private System.Windows.Forms.ToolStripMenuItem ScriptsMenu;
         private System.Windows.Forms.Panel PrimaryView;
         private System.Windows.Forms.TabControl PluginPanels;

@@ -23,6 +23,7 @@ namespace Grobot
         private AxwodAppUpdate m_appUpdate;
         private NumericInput m_numericInput;
         private QObjectBlob m_numericBlob;
+        private GradientEditor m_gradientEditor;
 
         public GBMainWnd()
         {
@@ -170,6 +171,16 @@ namespace Grobot
             Module1.mce(qView, true);
         }
 
+        /// <summary>
+        /// Shows the gradient editor, made on first use; closing it only hides it.
+        /// </summary>
+        private void GradientsMenuItem_Click(object sender, EventArgs e)
+        {
+            if (m_gradientEditor == null)
+                m_gradientEditor = new GradientEditor(this);
+            m_gradientEditor.Show();
+        }
+
         private void ExitMenuItem_Click(object sender, EventArgs e)
         {
             Close();
@@ -301,6 +312,8 @@ namespace Grobot
                     m_numericInput.Dispose();
                 if (m_appUpdate != null)
                     m_appUpdate.Dispose();
+                if (m_gradientEditor != null)
+                    m_gradientEditor.Dispose();
             }
             if (m_msgFilter != null)
             {

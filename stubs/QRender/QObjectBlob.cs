@@ -13,4 +13,6 @@ public class QObjectBlob : GBBlob
     public V3 rot;
     public double[] par = new double[10];
     public double stripScale = 1.0;
+    // Gradients: the bot's gradient, in the GradientEditor's bits (Module1.Gradient.cs); null until one is set.
+    public byte[] gradient;
 }

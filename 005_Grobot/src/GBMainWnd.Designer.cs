@@ -31,6 +31,7 @@ namespace Grobot
             this.ToolsMenu = new System.Windows.Forms.ToolStripMenuItem();
             this.ContrastMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.FogMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.GradientsMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.ScriptsMenu = new System.Windows.Forms.ToolStripMenuItem();
             this.PrimaryView = new System.Windows.Forms.Panel();
             this.PluginPanels = new System.Windows.Forms.TabControl();
@@ -121,7 +122,8 @@ namespace Grobot
             // 
             this.ToolsMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.ContrastMenuItem,
-            this.FogMenuItem});
+            this.FogMenuItem,
+            this.GradientsMenuItem});
             this.ToolsMenu.Name = "ToolsMenu";
             this.ToolsMenu.Text = "&Tools";
             // 
@@ -136,6 +138,12 @@ namespace Grobot
             this.FogMenuItem.Name = "FogMenuItem";
             this.FogMenuItem.Text = "Adjust &Fog...";
             this.FogMenuItem.Click += new System.EventHandler(this.FogMenuItem_Click);
+            // 
+            // GradientsMenuItem
+            // 
+            this.GradientsMenuItem.Name = "GradientsMenuItem";
+            this.GradientsMenuItem.Text = "&Gradients...";
+            this.GradientsMenuItem.Click += new System.EventHandler(this.GradientsMenuItem_Click);
             // 
             // ScriptsMenu
             // 
@@ -194,6 +202,7 @@ namespace Grobot
         private System.Windows.Forms.ToolStripMenuItem ToolsMenu;
         private System.Windows.Forms.ToolStripMenuItem ContrastMenuItem;
         private System.Windows.Forms.ToolStripMenuItem FogMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem GradientsMenuItem;
         private System.Windows.Forms.ToolStripMenuItem ScriptsMenu;
         private System.Windows.Forms.Panel PrimaryView;
         private System.Windows.Forms.TabControl PluginPanels;

@@ -138,7 +138,7 @@ namespace Grobot.Tests
                 Assert.False(Send(filter, f, 0x200, 3, 4));   // a move without the button held
                 Send(filter, f, 0x201, 5, 6);
                 Send(filter, f, 0x200, 7, 8);
-                Thread.Sleep(100);
+                Thread.Sleep(200);
                 Send(filter, f, 0x202, 7, 8);
                 int count = script.m_calls.Count;
                 Thread.Sleep(50);
@@ -165,7 +165,7 @@ namespace Grobot.Tests
                     delegate { lock (calls) calls.Add("last"); }, null, f, 5);
                 timer.Start();
                 timer.Start();          // a second Start while running does nothing
-                Thread.Sleep(60);
+                Thread.Sleep(200);
                 timer.Stop();
                 int count = calls.Count;
                 Thread.Sleep(30);

@@ -35,6 +35,7 @@ namespace Grobot
             this.ScriptsMenu = new System.Windows.Forms.ToolStripMenuItem();
             this.PrimaryView = new System.Windows.Forms.Panel();
             this.PluginPanels = new System.Windows.Forms.TabControl();
+            this.LibraryPanel = new System.Windows.Forms.Panel();
             this.MainMenu.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -167,6 +168,14 @@ namespace Grobot
             this.PluginPanels.Size = new System.Drawing.Size(220, 537);
             this.PluginPanels.TabIndex = 2;
             // 
+            // LibraryPanel
+            // 
+            this.LibraryPanel.Dock = System.Windows.Forms.DockStyle.Left;
+            this.LibraryPanel.Location = new System.Drawing.Point(0, 24);
+            this.LibraryPanel.Name = "LibraryPanel";
+            this.LibraryPanel.Size = new System.Drawing.Size(200, 537);
+            this.LibraryPanel.TabIndex = 3;
+            // 
             // GBMainWnd
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
@@ -174,6 +183,7 @@ namespace Grobot
             this.ClientSize = new System.Drawing.Size(984, 561);
             this.Controls.Add(this.PrimaryView);
             this.Controls.Add(this.PluginPanels);
+            this.Controls.Add(this.LibraryPanel);
             this.Controls.Add(this.MainMenu);
             this.MainMenuStrip = this.MainMenu;
             this.Name = "GBMainWnd";
@@ -206,5 +216,6 @@ namespace Grobot
         private System.Windows.Forms.ToolStripMenuItem ScriptsMenu;
         private System.Windows.Forms.Panel PrimaryView;
         private System.Windows.Forms.TabControl PluginPanels;
+        private System.Windows.Forms.Panel LibraryPanel;
     }
 }

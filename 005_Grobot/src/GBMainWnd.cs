@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
@@ -17,6 +18,15 @@ namespace Grobot
         public QRenderView* qView;
         public QPrefs* qPrefs;
 
+        // The menus of library files; the library pane clears them when their files change.
+        public ContextMenuStrip TextureEditorMapSelectMenu = new ContextMenuStrip();
+        public ContextMenuStrip MorphBotSelectMenu = new ContextMenuStrip();
+        public List<ToolStripMenuItem> UserBotsMIList = new List<ToolStripMenuItem>();
+        public ContextMenuStrip ToadTextureMenu = new ContextMenuStrip();
+        public ContextMenuStrip TextureEditorAssignTilingMenu = new ContextMenuStrip();
+        public ContextMenuStrip TextureSelectMenu = new ContextMenuStrip();
+        public ContextMenuStrip SelectedObjsTextureMenu = new ContextMenuStrip();
+
         private GBPluginHost m_pluginHost;
         private GBPeriodicTimer m_scriptTimer;
         private GBAppMessageFilter m_msgFilter;
@@ -25,6 +35,7 @@ namespace Grobot
         private NumericInput m_numericInput;
         private QObjectBlob m_numericBlob;
         private GradientEditor m_gradientEditor;
+        private GBLibrary m_library;
 
         public GBMainWnd()
         {
@@ -33,6 +44,9 @@ namespace Grobot
             qPrefs = Module1.NewPrefs();
             qDoc = Module1.NewDocument();
             qView = qDoc->renderView;
+            m_library = new GBLibrary(this, qDoc, qPrefs);
+            m_library.GetSharpTV().Dock = DockStyle.Fill;
+            LibraryPanel.Controls.Add(m_library.GetSharpTV());
             m_pluginHost = new GBPluginHost((QDocumentBase*)qDoc);
 
             // The left mouse on the primary view drives the current script.
@@ -396,6 +410,7 @@ namespace Grobot
             }
             if (qDoc != null)
             {
+                m_library.Dispose();
                 Module1.DeleteDocument(qDoc);
                 qDoc = null;
                 qView = null;

@@ -122,11 +122,8 @@ namespace Grobot
         {
             if (!Directory.Exists(path))
                 return;
-            AvailablePlugin[] plugins = GBPluginResources.FindPlugins(path, "IPlugin");
-            if (plugins == null)
-                return;
-
-            foreach (AvailablePlugin available in plugins)
+            // FindPlugins gives null where it finds none.
+            foreach (AvailablePlugin available in GBPluginResources.FindPlugins(path, "IPlugin") ?? new AvailablePlugin[0])
             {
                 IPlugin plugin = GBPluginResources.CreateInstance(available) as IPlugin;
                 if (plugin == null)
@@ -146,10 +143,7 @@ namespace Grobot
                 }
             }
 
-            AvailablePlugin[] scripts = GBPluginResources.FindPlugins(path, "IScript");
-            if (scripts == null)
-                return;
-            foreach (AvailablePlugin available in scripts)
+            foreach (AvailablePlugin available in GBPluginResources.FindPlugins(path, "IScript") ?? new AvailablePlugin[0])
             {
                 IScript script = GBPluginResources.CreateInstance(available) as IScript;
                 if (script == null)

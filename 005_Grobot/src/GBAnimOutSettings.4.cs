@@ -241,7 +241,7 @@ namespace Grobot {
             List<GBObject> objects = Module1.DocumentObjects((QDocumentBase*)m_docWnd.qDoc);
             for(int i = 0; i < objects.Count; i++) {
                 PolyExportControl row = new PolyExportControl();
-                QExportDivs divs = Module1.ExportDivs(objects[i]);
+                QObjectBlob divs = Module1.ObjectBlob(objects[i]);
                 row.Tag = divs;
                 row.LengthDivs = divs.lengthDivs;
                 row.RadiusDivs = divs.radiusDivs;
@@ -255,8 +255,8 @@ namespace Grobot {
 
         private void ExportDivs_Changed(object sender, EventArgs e) {
             PolyExportControl row = (PolyExportControl)sender;
-            ((QExportDivs)row.Tag).lengthDivs = row.LengthDivs;
-            ((QExportDivs)row.Tag).radiusDivs = row.RadiusDivs;
+            ((QObjectBlob)row.Tag).lengthDivs = row.LengthDivs;
+            ((QObjectBlob)row.Tag).radiusDivs = row.RadiusDivs;
         }
 
         // Low, medium or high subdivisions for all

@@ -87,13 +87,13 @@ public static unsafe partial class Module1
     }
 
     /// <summary>
-    /// An object's PrimMesh subdivisions.
+    /// An object's engine data, with its PrimMesh subdivisions, made when first asked for.
     /// </summary>
-    public static QExportDivs ExportDivs(GBObject obj)
+    public static QObjectBlob ObjectBlob(GBObject obj)
     {
         if (obj.m_blob == null)
-            obj.m_blob = new QExportDivs();
-        return (QExportDivs)obj.m_blob;
+            obj.m_blob = new QObjectBlob();
+        return (QObjectBlob)obj.m_blob;
     }
 
     /// <summary>
@@ -103,7 +103,7 @@ public static unsafe partial class Module1
     {
         foreach (GBObject obj in DocumentObjects(doc))
         {
-            QExportDivs divs = ExportDivs(obj);
+            QObjectBlob divs = ObjectBlob(obj);
             divs.lengthDivs = Math.Min(Math.Max((int)(divs.lengthDivs * scale + 0.5f), 2), 1000);
             divs.radiusDivs = Math.Min(Math.Max((int)(divs.radiusDivs * scale + 0.5f), 3), 1000);
         }
@@ -116,8 +116,8 @@ public static unsafe partial class Module1
     {
         foreach (GBObject obj in DocumentObjects(doc))
         {
-            ExportDivs(obj).lengthDivs = 4 << level;
-            ExportDivs(obj).radiusDivs = 6 << level;
+            ObjectBlob(obj).lengthDivs = 4 << level;
+            ObjectBlob(obj).radiusDivs = 6 << level;
         }
     }
 
@@ -196,8 +196,8 @@ public static unsafe partial class Module1
         {
             for (int i = 0; i < objects.Count; i++)
             {
-                int rings = uniDivs > 0 ? uniDivs : ExportDivs(objects[i]).lengthDivs;
-                int sides = uniDivs > 0 ? uniDivs : ExportDivs(objects[i]).radiusDivs;
+                int rings = uniDivs > 0 ? uniDivs : ObjectBlob(objects[i]).lengthDivs;
+                int sides = uniDivs > 0 ? uniDivs : ObjectBlob(objects[i]).radiusDivs;
                 string name = grouping == 8 ? "Object" + (i + 1) : grouping == 0x40 ? objects[i].GetType().Name : "Grobot";
                 if (name != group)
                     w.WriteLine("g " + (group = name));
@@ -239,8 +239,8 @@ public static unsafe partial class Module1
     }
 
     /// <summary>
-    /// Makes the selected object the key of variable density and gives its 1-based index. The
-    /// stand-in has no selection: the newest object is taken (0 when there is none).
+    /// Makes the selected object (the last one added) the key of variable density and gives its
+    /// 1-based index (0 when there is none).
     /// </summary>
     public static int SetKeyObject(QRenderView* view)
     {

@@ -17,12 +17,16 @@ public static unsafe partial class Module1
         view->doc = (QDocumentBase*)doc;
         doc->renderView = view;
         doc->docBase.objects = GCHandle.ToIntPtr(GCHandle.Alloc(new List<GBObject>()));
+        // Neutral colour filters; the scene's depth runs over 0..100, fogged from front to back.
+        view->contrast = view->saturation = 1.0;
+        doc->docBase.maxZ = doc->docBase.fog.fogFar = 100.0;
         return doc;
     }
 
     public static void DeleteDocument(QDocument* doc)
     {
         GCHandle.FromIntPtr(doc->docBase.objects).Free();
+        DeleteGroupsAndTextures(&doc->docBase);
         delete(doc->renderView);
         delete(doc);
     }

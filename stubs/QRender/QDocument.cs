@@ -13,6 +13,15 @@ public unsafe struct QDocumentBase
     /// A GCHandle to the managed list of the document's objects (see Module1.DocumentObjects).
     /// </summary>
     public IntPtr objects;
+    // Groups, dropped clusters and textures (SelectionToGroup, DropCluster, GBNewTexture)
+    public QGroup* groups;
+    public QGroup* selectionGroup;
+    public GBDropClusterSettings lastDrop;
+    public QTexture* textures;
+    // Fog (GBFogWin): the document's fog and the depth range of its scene
+    public QFogSettings fog;
+    public double minZ;
+    public double maxZ;
     // Output window: the crop frame (its corners and size) and the document's changed flag
     public byte useCrop;
     public QCropPoint cropLower;
@@ -51,6 +60,12 @@ public unsafe struct QRenderView
 {
     public QDocumentBase* doc;
     public int redrawCount;
+    // Colour filters (GBContrast): contrast and saturation are multipliers, brightness an
+    // offset, hue an angle in radians
+    public double contrast;
+    public double saturation;
+    public double brightness;
+    public double hue;
     // Output window: the zoom, the preview's shading and the UniMesh settings
     public double zoom;
     public int shadingType;

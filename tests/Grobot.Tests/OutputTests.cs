@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
@@ -16,9 +17,9 @@ namespace Grobot.Tests
         /// <summary>
         /// Raises a control's event as the user's action does, through its protected On method.
         /// </summary>
-        private static void Raise(Control c, string onEvent)
+        private static void Raise(Component c, string onEvent, EventArgs e = null)
         {
-            EventArgs e = onEvent == "OnMouseClick" ? new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0) : EventArgs.Empty;
+            e = e ?? (onEvent == "OnMouseClick" ? new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0) : EventArgs.Empty);
             c.GetType().GetMethod(onEvent, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { e.GetType() }, null)
                 .Invoke(c, new object[] { e });
         }
@@ -200,6 +201,7 @@ namespace Grobot.Tests
 
                 Raise(Find<Button>(dlg, "IncreaseExportDivs"), "OnMouseClick");
                 Assert.Equal(new[] { 12, 18 }, new[] { row().LengthDivs, row().RadiusDivs });
+                Raise(Find<Button>(dlg, "DecreaseExportDivs"), "OnMouseClick");
                 Assert.Equal(new[] { 8, 12 }, new[] { row().LengthDivs, row().RadiusDivs });
                 for (int i = 0; i < 4; i++)
                     Raise(Find<Button>(dlg, "DecreaseExportDivs"), "OnMouseClick");
@@ -208,11 +210,11 @@ namespace Grobot.Tests
 
                 ContextMenuStrip presets = (ContextMenuStrip)dlg.GetType()
                     .GetField("ExportPresetsStrip", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dlg);
-                presets.Items[2].PerformClick();
+                Raise(presets, "OnItemClicked", new ToolStripItemClickedEventArgs(presets.Items[2]));
                 Assert.Equal(new[] { 16, 24 }, new[] { row().LengthDivs, row().RadiusDivs });
 
                 row().LengthDivs = 40;
-                Assert.Equal(40, Module1.ExportDivs(obj).lengthDivs);
+                Assert.Equal(40, Module1.ObjectBlob(obj).lengthDivs);
             }
         }
 

@@ -4,7 +4,6 @@ using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
-using SharpLibrary.WinControls;
 using GBGeometry;
 
 

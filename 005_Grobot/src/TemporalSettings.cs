@@ -1081,6 +1081,8 @@ namespace Grobot
           PropertyInfo prop = typeof(TemporalSettings).GetProperty(setting[0]);
           prop.SetValue(this, Convert.ChangeType(setting[1], prop.PropertyType, CultureInfo.InvariantCulture), null);
         }
+        // The Output window's alpha mode follows the loaded Filter Alpha.
+        FilterAlpha_SelectionChangeCommitted(this, EventArgs.Empty);
       }
     }
   }

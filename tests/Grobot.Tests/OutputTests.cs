@@ -180,7 +180,7 @@ namespace Grobot.Tests
                 Assert.Contains("f 97 98 110 109", lines.Select(l => l.TrimEnd()));
 
                 lines = Export(dlg, dir, "b.obj", "OBJ_Group_AllOne", true).Split('\n');
-                Assert.Single(lines.Where(l => l.StartsWith("g ")));
+                Assert.Single(lines, l => l.StartsWith("g "));
                 Assert.Equal(192, lines.Count(l => l.StartsWith("vn ")));
                 Assert.Contains("f 1//1 2//2 14//14 13//13", lines.Select(l => l.TrimEnd()));
             }
@@ -275,6 +275,7 @@ namespace Grobot.Tests
                 ts.Amp = 7.5;
                 ts.TrailFade = 12;
                 ts.NoiseTypeValue = 1;
+                ts.FilterAlphaValue = 1;
                 double lead = ts.LeadPower;
                 string file = Path.Combine(Folder(), "t.txt");
                 Answer(file);
@@ -286,6 +287,7 @@ namespace Grobot.Tests
                 ts.TrailFade = 1;
                 ts.NoiseTypeValue = 4;
                 ts.LeadPower = 3;
+                ts.FilterAlphaValue = 0;
                 Answer(file);
                 Raise(Find<Button>(ts, "LoadSettings"), "OnClick");
                 Assert.True(ts.FilterOn);
@@ -294,6 +296,8 @@ namespace Grobot.Tests
                 Assert.Equal(12, ts.TrailFade, 6);
                 Assert.Equal(1, ts.NoiseTypeValue);
                 Assert.Equal(lead, ts.LeadPower);
+                // and the Output window's alpha mode follows the loaded Filter Alpha
+                Assert.Equal(1, wnd.OutPutSettingsDlg.AlphaCompositeModeIndex);
             }
         }
 

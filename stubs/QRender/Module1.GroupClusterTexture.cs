@@ -95,12 +95,6 @@ public static unsafe partial class Module1
         return dlg.ShowDialog(owner);
     }
 
-    private static void CopyString(char* dst, int size, string s)
-    {
-        for (int i = 0; i < s.Length && i < size - 1; i++)
-            dst[i] = s[i];
-    }
-
     private static void DeleteGroupsAndTextures(QDocumentBase* doc)
     {
         while (doc->groups != null)

@@ -87,16 +87,6 @@ public static unsafe partial class Module1
     }
 
     /// <summary>
-    /// An object's engine data, with its PrimMesh subdivisions, made when first asked for.
-    /// </summary>
-    public static QObjectBlob ObjectBlob(GBObject obj)
-    {
-        if (obj.m_blob == null)
-            obj.m_blob = new QObjectBlob();
-        return (QObjectBlob)obj.m_blob;
-    }
-
-    /// <summary>
     /// Scales every object's subdivisions.
     /// </summary>
     public static void hal(QDocumentBase* doc, float scale)

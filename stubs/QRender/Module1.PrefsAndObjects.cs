@@ -28,7 +28,14 @@ public static unsafe partial class Module1
         List<GBObject> objects = DocumentObjects(doc);
         if (objects.Count == 0)
             return null;
-        GBObject obj = objects[objects.Count - 1];
+        return ObjectBlob(objects[objects.Count - 1]);
+    }
+
+    /// <summary>
+    /// An object's engine data, made when first asked for.
+    /// </summary>
+    public static QObjectBlob ObjectBlob(GBObject obj)
+    {
         if (obj.m_blob == null)
             obj.m_blob = new QObjectBlob();
         return (QObjectBlob)obj.m_blob;

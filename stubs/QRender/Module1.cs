@@ -37,9 +37,17 @@ public static unsafe partial class Module1
         string folder = Environment.GetEnvironmentVariable("GROBOT_DATA");
         if (string.IsNullOrEmpty(folder))
             folder = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "Grobot");
-        for (int i = 0; i < folder.Length && i < 259; i++)
-            prefs->dataFolder[i] = folder[i];
+        CopyString(prefs->dataFolder, 260, folder);
         return prefs;
+    }
+
+    /// <summary>
+    /// Copies s into a zeroed native buffer of size chars, leaving room for the closing zero.
+    /// </summary>
+    private static void CopyString(char* dst, int size, string s)
+    {
+        for (int i = 0; i < s.Length && i < size - 1; i++)
+            dst[i] = s[i];
     }
 
     /// <summary>

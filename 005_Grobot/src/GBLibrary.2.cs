@@ -32,6 +32,7 @@ namespace Grobot
             this.LibraryTreeView.TreeViewNodeSorter = new GBLibrarySorter();
             this.LibraryTreeView.ContextMenuStrip = new ContextMenuStrip();
             this.LibraryTreeView.ContextMenuStrip.Items.Add("Delete", null, new EventHandler(this.LibraryTreeView_DelNodeMenuClick));
+            this.LibraryTreeView.MouseDown += new MouseEventHandler(this.LibraryTreeView_MouseDown);
             this.InitializeComponent();
 
             string dataFolder = Module1.DataFolder(prefs);
@@ -173,6 +174,17 @@ namespace Grobot
             if (this.SelectedNodeDeletable() && (this.LibraryTreeView.SelectedNode.Tag is string))
             {
                 File.Delete((string)this.LibraryTreeView.SelectedNode.Tag);
+            }
+        }
+
+        /// <summary>
+        /// The right button selects the item under it, which the menu then acts on.
+        /// </summary>
+        private void LibraryTreeView_MouseDown(object sender, MouseEventArgs e)
+        {
+            if (e.Button == MouseButtons.Right)
+            {
+                this.LibraryTreeView.SelectedNode = this.LibraryTreeView.GetNodeAt(e.Location);
             }
         }
 

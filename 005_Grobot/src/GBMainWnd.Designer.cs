@@ -213,6 +213,7 @@ namespace Grobot
             this.Name = "GBMainWnd";
             this.Text = "Grobot";
             this.Load += new System.EventHandler(this.GBMainWnd_Load);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.GBMainWnd_FormClosing);
             this.MainMenu.ResumeLayout(false);
             this.MainMenu.PerformLayout();
             this.ResumeLayout(false);

@@ -4,6 +4,7 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using AxCalnoNia;
+using GBGeometry;
 using GBInterfaces;
 
 namespace Grobot
@@ -69,6 +70,17 @@ namespace Grobot
         {
             if (qPrefs->bCheckUpdates)
                 CheckForUpdates();
+        }
+
+        /// <summary>
+        /// Closes even where a tool window it owns cancels its own close to hide it (on .NET
+        /// Framework an owner's close asks its owned forms first), and saves the preferences for
+        /// the next start.
+        /// </summary>
+        private void GBMainWnd_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            e.Cancel = false;
+            Module1.SavePrefs(qPrefs);
         }
 
         /// <summary>
@@ -215,10 +227,24 @@ namespace Grobot
             Close();
         }
 
+        /// <summary>
+        /// The dialog writes the view's filters as its sliders move; Cancel puts back those the
+        /// view had when it opened.
+        /// </summary>
         private void ContrastMenuItem_Click(object sender, EventArgs e)
         {
+            double contrast = qView->contrast, saturation = qView->saturation, brightness = qView->brightness, hue = qView->hue;
             using (GBContrast dlg = new GBContrast((QDocumentBase*)qDoc, qView))
-                dlg.ShowDialog(this);
+            {
+                if (dlg.ShowDialog(this) != DialogResult.OK)
+                {
+                    qView->contrast = contrast;
+                    qView->saturation = saturation;
+                    qView->brightness = brightness;
+                    qView->hue = hue;
+                    Module1.mce(qView, true);
+                }
+            }
         }
 
         /// <summary>
@@ -325,19 +351,23 @@ namespace Grobot
         }
 
         /// <summary>
-        /// Scales the selected object's strip by the percentage chosen.
+        /// Scales every object's strip by the percentage chosen.
         /// </summary>
         private void StripScaleMenuItem_Click(object sender, EventArgs e)
         {
-            QObjectBlob blob = Module1.SelectedBlob((QDocumentBase*)qDoc);
-            if (blob == null)
+            List<GBObject> objects = Module1.DocumentObjects((QDocumentBase*)qDoc);
+            if (objects.Count == 0)
                 return;
             using (GBStripObjScale dlg = new GBStripObjScale())
             {
                 dlg.PercentScale = 100;
                 if (dlg.ShowDialog(this) == DialogResult.OK)
                 {
-                    blob.stripScale = blob.stripScale * dlg.PercentScale / 100.0;
+                    foreach (GBObject obj in objects)
+                    {
+                        QObjectBlob blob = Module1.ObjectBlob(obj);
+                        blob.stripScale = blob.stripScale * dlg.PercentScale / 100.0;
+                    }
                     Module1.mce(qView, true);
                 }
             }

@@ -29,7 +29,8 @@ namespace ExamplePlugin
     }
 
     /// <summary>
-    /// A script that adds an object to the scene where the left mouse goes down.
+    /// A script that adds an object to the scene when the left mouse goes down on the view (the
+    /// point is not used).
     /// </summary>
     public class AddObjectScript : IScript
     {

@@ -26,6 +26,7 @@ public static unsafe partial class Module1
     public static int wallpaperAlignment;
 
     private static QRenderView s_copiedUniMesh;
+    private static bool s_uniMeshCopied;
 
     /// <summary>
     /// The output settings of a new document: a 640x480 image, its crop frame, a UniMesh of 192
@@ -256,16 +257,19 @@ public static unsafe partial class Module1
     }
 
     /// <summary>
-    /// Copy and Paste of the UniMesh settings.
+    /// Copy and Paste of the UniMesh settings; with nothing copied yet, Paste changes nothing.
     /// </summary>
     public static void CopyUniMeshSettings(QRenderView* view)
     {
         fixed (QRenderView* copy = &s_copiedUniMesh)
             CopyUniMesh(view, copy);
+        s_uniMeshCopied = true;
     }
 
     public static void PasteUniMeshSettings(QRenderView* view)
     {
+        if (!s_uniMeshCopied)
+            return;
         fixed (QRenderView* copy = &s_copiedUniMesh)
             CopyUniMesh(copy, view);
     }

@@ -1,6 +1,7 @@
 // Stand-in for the native engine's functions on preferences, the template and the selected object
 // (see Module1.cs).
 using System.Collections.Generic;
+using System.IO;
 using GBGeometry;
 
 public static unsafe partial class Module1
@@ -9,6 +10,25 @@ public static unsafe partial class Module1
     /// The objects new documents start from, kept by UpdateTemplate; null until then.
     /// </summary>
     public static List<GBObject> templateObjects;
+
+    /// <summary>
+    /// The file in the data folder that keeps the preferences from one start to the next.
+    /// </summary>
+    private const string PrefsFile = "Prefs.dat";
+
+    /// <summary>
+    /// Saves the preferences in their data folder, where NewPrefs takes them at the next start.
+    /// </summary>
+    public static void SavePrefs(QPrefs* prefs)
+    {
+        using (BinaryWriter w = new BinaryWriter(File.Create(Path.Combine(DataFolder(prefs), PrefsFile))))
+        {
+            w.Write(prefs->ExcludeGeometry);
+            w.Write(prefs->bCheckUpdates);
+            w.Write(prefs->UseGDIList);
+            w.Write(prefs->UseTemplate);
+        }
+    }
 
     /// <summary>
     /// Makes the document the template for new documents; with ExcludeGeometry set its objects

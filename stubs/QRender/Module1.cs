@@ -2,6 +2,7 @@
 // callers need; nothing is rendered.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Runtime.InteropServices;
 using GBGeometry;
 
@@ -38,6 +39,18 @@ public static unsafe partial class Module1
         if (string.IsNullOrEmpty(folder))
             folder = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "Grobot");
         CopyString(prefs->dataFolder, 260, folder);
+        // The preferences saved by SavePrefs, when there are any.
+        string file = Path.Combine(folder, PrefsFile);
+        if (File.Exists(file))
+        {
+            using (BinaryReader r = new BinaryReader(File.OpenRead(file)))
+            {
+                prefs->ExcludeGeometry = r.ReadBoolean();
+                prefs->bCheckUpdates = r.ReadBoolean();
+                prefs->UseGDIList = r.ReadBoolean();
+                prefs->UseTemplate = r.ReadBoolean();
+            }
+        }
         return prefs;
     }
 

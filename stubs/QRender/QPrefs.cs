@@ -8,7 +8,7 @@ using System;
 public unsafe struct QPrefs
 {
     public fixed char dataFolder[260];
-    // Preferences (GBPrefs); all off in new preferences.
+    // Preferences (GBPrefs); all off in new preferences, unless saved ones are taken (Module1.NewPrefs).
     public bool ExcludeGeometry;
     public bool bCheckUpdates;
     public bool UseGDIList;

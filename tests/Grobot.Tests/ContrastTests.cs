@@ -49,24 +49,41 @@ namespace Grobot.Tests
         }
 
         [Fact]
-        public void MovingASliderWritesItsFilterAndRedraws()
+        public void MovingASliderWritesItsFilterAndRedrawsAndCancelPutsTheFiltersBack()
         {
             using (GBMainWnd wnd = new GBMainWnd())
-            using (GBContrast dlg = Open(wnd))
             {
                 QRenderView* v = wnd.qView;
-                int redraws = v->redrawCount;
-                Find<TrackBar>(dlg, "Contrast_Track").Value = 40;
-                Assert.Equal(1.4, v->contrast, 12);
-                Assert.Equal(redraws + 1, v->redrawCount);
-                Find<TrackBar>(dlg, "Hue_Track").Value = -5;
-                Assert.Equal(-5 * Math.PI / 180.0, v->hue, 12);
-                Assert.Equal("-05", Find<Label>(dlg, "Hue_Label").Text);
-                Assert.False(Find<Label>(dlg, "Hue_Label").Font.Bold);
-                Find<TrackBar>(dlg, "Hue_Track").Value = 0;
-                Assert.Equal("00", Find<Label>(dlg, "Hue_Label").Text);
-                Assert.True(Find<Label>(dlg, "Hue_Label").Font.Bold);
-                Assert.Equal(redraws + 3, v->redrawCount);
+                using (GBContrast dlg = Open(wnd))
+                {
+                    int redraws = v->redrawCount;
+                    Find<TrackBar>(dlg, "Contrast_Track").Value = 40;
+                    Assert.Equal(1.4, v->contrast, 12);
+                    Assert.Equal(redraws + 1, v->redrawCount);
+                    Find<TrackBar>(dlg, "Hue_Track").Value = -5;
+                    Assert.Equal(-5 * Math.PI / 180.0, v->hue, 12);
+                    Assert.Equal("-05", Find<Label>(dlg, "Hue_Label").Text);
+                    Assert.False(Find<Label>(dlg, "Hue_Label").Font.Bold);
+                    Find<TrackBar>(dlg, "Hue_Track").Value = 0;
+                    Assert.Equal("00", Find<Label>(dlg, "Hue_Label").Text);
+                    Assert.True(Find<Label>(dlg, "Hue_Label").Font.Bold);
+                    Assert.Equal(redraws + 3, v->redrawCount);
+                }
+
+                // Opened from the Tools menu, Cancel puts back the filters the view had, with a redraw.
+                wnd.Show();
+                double[] filters = { v->contrast, v->saturation, v->brightness, v->hue };
+                int moved = 0;
+                PrefsAndObjectDialogsTests.WhenShown("GBContrast", f =>
+                {
+                    Find<TrackBar>(f, "Bright_Track").Value = 33;
+                    Find<TrackBar>(f, "Hue_Track").Value = 20;
+                    moved = v->redrawCount;
+                    Find<Button>(f, "Cancel_Button").PerformClick();
+                });
+                ((ToolStripMenuItem)wnd.MainMenuStrip.Items[2]).DropDownItems["ContrastMenuItem"].PerformClick();
+                Assert.Equal(filters, new[] { v->contrast, v->saturation, v->brightness, v->hue });
+                Assert.Equal(moved + 1, v->redrawCount);
             }
         }
 

@@ -186,10 +186,15 @@ namespace Grobot.Tests
                 tv.SelectedNode = tv.Nodes[1];
                 Assert.False(tv.LabelEdit);
 
-                tv.SelectedNode = tv.Nodes[1].Nodes[0];
+                // The right button selects the item under it, which the menu then deletes.
+                tv.SelectedNode = tv.Nodes[1].Nodes[1];
+                Rectangle a = tv.Nodes[1].Nodes[0].Bounds;
+                typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(tv, new object[] { new MouseEventArgs(MouseButtons.Right, 1, a.X + 1, a.Y + 1, 0) });
                 Assert.True(tv.LabelEdit);
                 delete.PerformClick();
                 Assert.False(File.Exists(Path.Combine(dir, "Maps", "a.tga")));
+                Assert.True(File.Exists(Path.Combine(dir, "Maps", "b.tif")));
                 WaitFor(() => tv.Nodes[1].Nodes.Count == 3);
             }
         }

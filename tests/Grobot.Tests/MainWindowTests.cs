@@ -101,7 +101,7 @@ namespace Grobot.Tests
         }
 
         [Fact]
-        public void ChosenExampleScriptAddsAnObjectWhereTheMouseGoesDown()
+        public void ChosenExampleScriptAddsAnObjectWhenTheMouseGoesDown()
         {
             using (GBMainWnd wnd = new GBMainWnd())
             {

@@ -239,6 +239,17 @@ namespace Grobot.Tests
                 Assert.Equal(1536, view->d.doc.division);
                 Assert.Equal("1536", Find<Label>(dlg, "DensityNumLabel").Text);
 
+                // Paste with nothing copied changes nothing; after Copy it puts the copy back.
+                Button paste = Find<Button>(dlg, "pasteSettingsButton");
+                paste.PerformClick();
+                Assert.Equal(0x10000, view->meshFlags);
+                Assert.Equal(1536, view->d.doc.division);
+                Find<Button>(dlg, "copySetttingsButton").PerformClick();
+                Raise(Find<CheckBox>(dlg, "mirrorXcheck"), "OnClick");
+                Assert.Equal(0, view->meshFlags);
+                paste.PerformClick();
+                Assert.Equal(0x10000, view->meshFlags);
+
                 // The preview counts the UniMesh's polygons: 64 rings of 64 sides.
                 Raise(Find<CheckBox>(dlg, "autoFileSaveCheck"), "OnClick");
                 Raise(Find<CheckBox>(dlg, "PreviewCheck"), "OnClick");

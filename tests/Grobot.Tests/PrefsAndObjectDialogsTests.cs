@@ -32,13 +32,13 @@ namespace Grobot.Tests
             return timer;
         }
 
-        private static void Menu(GBMainWnd wnd, string name)
+        internal static void Menu(GBMainWnd wnd, string name)
         {
             ((ToolStripMenuItem)wnd.MainMenuStrip.Items[1]).DropDownItems[name].PerformClick();
         }
 
         // Check boxes are clicked through Control's protected OnClick, which toggles them.
-        private static void Click(Control c)
+        internal static void Click(Control c)
         {
             typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { EventArgs.Empty });
         }
@@ -162,11 +162,12 @@ namespace Grobot.Tests
         }
 
         [Fact]
-        public void StripScaleMultipliesTheSelectedObjectsScaleWithinItsBounds()
+        public void StripScaleMultipliesEveryObjectsScaleWithinItsBounds()
         {
             using (GBMainWnd wnd = new GBMainWnd())
             {
                 wnd.Show();
+                QObjectBlob first = AddSelected(wnd);
                 QObjectBlob blob = AddSelected(wnd);
                 int filled = 0, redraws = wnd.qView->redrawCount;
                 foreach (int percent in new[] { 250, 50 })
@@ -182,6 +183,7 @@ namespace Grobot.Tests
                 }
                 Assert.Equal(100, filled);
                 Assert.Equal(1.25, blob.stripScale);
+                Assert.Equal(1.25, first.stripScale);
                 Assert.Equal(redraws + 2, wnd.qView->redrawCount);
 
                 using (GBStripObjScale dlg = new GBStripObjScale())

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Reflection;
 using System.Runtime.InteropServices;
+using System.Windows.Forms;
 using Grobot;
 using AxCalnoNia;
 using CalnoNia;
@@ -72,32 +73,64 @@ namespace Grobot.Tests
             return (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
         }
 
-        // With the preference set, the main window asks the component for a check as it opens;
-        // here the ActiveX control can't be created, and that is what the user is told. The
-        // component's answers then come in through the wrapper's sink.
+        // The preferences set in the dialog outlive the window. With Check for updates saved, the
+        // next main window asks the component for a check as it opens; here the ActiveX control
+        // can't be created, and that is what the user is told. The component's answers then come
+        // in through the wrapper's sink.
         [Fact]
-        public unsafe void MainWindowChecksWhenThePreferenceAsksAndReportsTheResult()
+        public unsafe void SavedPreferencesAskTheNextWindowToCheckAndItReportsTheResult()
         {
-            List<string> messages = new List<string>();
-            using (GBMainWnd wnd = new GBMainWnd())
+            string data = Environment.GetEnvironmentVariable("GROBOT_DATA");
+            Environment.SetEnvironmentVariable("GROBOT_DATA", System.IO.Path.Combine(System.IO.Path.GetTempPath(), "GrobotPrefs" + Guid.NewGuid().ToString("N")));
+            try
             {
-                wnd.qPrefs->bCheckUpdates = true;
-                PrefsAndObjectDialogsTests.WhenShown("MessageBoxForm", box => { messages.Add(MessageText(box)); box.Close(); });
-                wnd.Show();
-                Assert.StartsWith("Could not check for updates", messages[0]);
+                using (GBMainWnd wnd = new GBMainWnd())
+                {
+                    wnd.Show();
+                    PrefsAndObjectDialogsTests.WhenShown("GBPrefs", f =>
+                    {
+                        // The GL-list box says that it takes effect at the next start.
+                        PrefsAndObjectDialogsTests.WhenShown("MessageBoxForm", box => box.Close());
+                        foreach (string box in new[] { "UseTemplate", "ExcludeGeometry", "UseGLDispLists", "UpdateCheck" })
+                            PrefsAndObjectDialogsTests.Click(MainWindowTests.Find<CheckBox>(f, box));
+                        MainWindowTests.Find<Button>(f, "OK").PerformClick();
+                    });
+                    PrefsAndObjectDialogsTests.Menu(wnd, "PrefsMenuItem");
+                    wnd.Close();
+                }
+                List<string> messages = new List<string>();
+                using (GBMainWnd wnd = new GBMainWnd())
+                {
+                    PrefsAndObjectDialogsTests.WhenShown("MessageBoxForm", box => { messages.Add(MessageText(box)); box.Close(); });
+                    wnd.Show();
+                    Assert.StartsWith("Could not check for updates", messages[0]);
+                    bool[] filled = null;
+                    PrefsAndObjectDialogsTests.WhenShown("GBPrefs", f =>
+                    {
+                        GBPrefs dlg = (GBPrefs)f;
+                        filled = new[] { dlg.UseTmpl, dlg.ExclGeom, dlg.UseGLLists, dlg.CheckUpdates };
+                        dlg.Close();
+                    });
+                    PrefsAndObjectDialogsTests.Menu(wnd, "PrefsMenuItem");
+                    Assert.Equal(new[] { true, true, true, true }, filled);
 
-                AxwodAppUpdate ax = (AxwodAppUpdate)typeof(GBMainWnd)
-                    .GetField("m_appUpdate", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(wnd);
-                _IwodAppUpdateEvents sink = new AxwodAppUpdateEventMulticaster(ax);
-                PrefsAndObjectDialogsTests.WhenShown("MessageBoxForm", box => { messages.Add(MessageText(box)); box.Close(); });
-                sink.CheckDone(3, 0, "");
-                PrefsAndObjectDialogsTests.WhenShown("MessageBoxForm", box => { messages.Add(MessageText(box)); box.Close(); });
-                sink.CheckDone(0, 12, "no connection");
-                Assert.Equal(new[] { "3 updated files are available.", "The update check failed: no connection" },
-                    messages.GetRange(1, 2));
+                    AxwodAppUpdate ax = (AxwodAppUpdate)typeof(GBMainWnd)
+                        .GetField("m_appUpdate", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(wnd);
+                    _IwodAppUpdateEvents sink = new AxwodAppUpdateEventMulticaster(ax);
+                    PrefsAndObjectDialogsTests.WhenShown("MessageBoxForm", box => { messages.Add(MessageText(box)); box.Close(); });
+                    sink.CheckDone(3, 0, "");
+                    PrefsAndObjectDialogsTests.WhenShown("MessageBoxForm", box => { messages.Add(MessageText(box)); box.Close(); });
+                    sink.CheckDone(0, 12, "no connection");
+                    Assert.Equal(new[] { "3 updated files are available.", "The update check failed: no connection" },
+                        messages.GetRange(1, 2));
 
-                sink.CloseApp();
-                Assert.False(wnd.Visible);
+                    sink.CloseApp();
+                    Assert.False(wnd.Visible);
+                }
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("GROBOT_DATA", data);
             }
         }
     }

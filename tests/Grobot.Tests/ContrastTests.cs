@@ -1,16 +1,12 @@
 using System;
 using System.Windows.Forms;
 using Xunit;
+using static Grobot.Tests.MainWindowTests;
 
 namespace Grobot.Tests
 {
     public unsafe class ContrastTests
     {
-        private static T Find<T>(Control parent, string name) where T : Control
-        {
-            return MainWindowTests.Find<T>(parent, name);
-        }
-
         /// <summary>
         /// The dialog as the main window's menu item makes it, on its document and view, shown
         /// modelessly so the test can drive it.

@@ -5,16 +5,12 @@ using System.Windows.Forms;
 using BraraFen;
 using SharpLibrary.WinControls;
 using Xunit;
+using static Grobot.Tests.MainWindowTests;
 
 namespace Grobot.Tests
 {
     public unsafe class FogTests
     {
-        private static T Find<T>(Control parent, string name) where T : Control
-        {
-            return MainWindowTests.Find<T>(parent, name);
-        }
-
         /// <summary>
         /// Opens the fog window from the main window's Tools menu.
         /// </summary>

@@ -6,6 +6,7 @@ namespace CalnoNia {
     /// CoClass lets "new UpdFile()" create an UpdFileClass instance. The GUID is the same as
     /// IUpdFile, so both names refer to one COM interface.
     /// </summary>
+    [System.Runtime.InteropServices.ComImportAttribute()]
     [System.Runtime.InteropServices.CoClassAttribute(typeof(UpdFileClass))]
     [System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsDual)]
     [System.Runtime.InteropServices.GuidAttribute("36238D99-3221-4EDF-80BD-966BF4EB227A")]

@@ -46,6 +46,10 @@ namespace BraraFen
             {
                 components.Dispose();
             }
+            if (disposing && (m_sceneMap != null))
+            {
+                m_sceneMap.Dispose();
+            }
             base.Dispose(disposing);
         }
 

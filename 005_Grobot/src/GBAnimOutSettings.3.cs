@@ -28,10 +28,12 @@ namespace Grobot {
 		/// Just hide this window when the user tries to close it.
 		/// </summary>
 		private void GBAnimOutSettings_FormClosing(object sender, FormClosingEventArgs e) {
-			// Cancelling the close keeps the form and its control state alive so the owner can
-			// show it again; only Dispose tears it down.
-			e.Cancel = true; // cancel closing
-			this.Hide();
+			// Cancelling the user's close keeps the form and its control state alive so the owner
+			// can show it again; only Dispose tears it down. Any other close goes through.
+			if (e.CloseReason == CloseReason.UserClosing) {
+				e.Cancel = true; // cancel closing
+				this.Hide();
+			}
 		}
 
 

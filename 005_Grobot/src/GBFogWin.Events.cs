@@ -100,14 +100,17 @@ namespace Grobot
         }
 
         /// <summary>
-        /// The window is only hidden; the fog it leaves in the document is what the next Cancel
-        /// goes back to.
+        /// The user's close only hides the window; the fog it leaves in the document is what the
+        /// next Cancel goes back to.
         /// </summary>
         private unsafe void GBFogWin_FormClosing(object sender, FormClosingEventArgs e)
         {
             m_openFog = m_qDoc->fog;
-            e.Cancel = true;
-            this.Hide();
+            if (e.CloseReason == CloseReason.UserClosing)
+            {
+                e.Cancel = true;
+                this.Hide();
+            }
         }
     }
 }

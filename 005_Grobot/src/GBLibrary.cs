@@ -112,6 +112,7 @@ namespace Grobot
                 else if (extension.Equals(".gbt"))
                 {
                     this.m_mainWnd.ToadTextureMenu.Items.Clear();
+                    this.m_mainWnd.TextureEditorAssignTilingMenu.Items.Clear();
                     this.m_mainWnd.TextureSelectMenu.Items.Clear();
                     this.m_mainWnd.SelectedObjsTextureMenu.Items.Clear();
                 }

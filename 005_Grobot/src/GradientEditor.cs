@@ -74,6 +74,14 @@ namespace Grobot
                     if (m_curGradBits != (void*)0)
                         Module1.DeAlloc(m_curGradBits);
                     m_curGradBits = (void*)0;
+                    if (m_bitArr != (void**)0)
+                    {
+                        for (int type = 0; type < 3; type++)
+                            if ((m_bitArr)[type] != (void*)0)
+                                Module1.DeAlloc((m_bitArr)[type]);
+                        Module1.DeAlloc(m_bitArr);
+                    }
+                    m_bitArr = (void**)0;
                     if (components != null)
                     {
                         components.Dispose();
@@ -847,10 +855,13 @@ namespace Grobot
 
         private void GradientEditor_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // The window is only hidden, so its native buffers and settings last until the form is
-            // disposed.
-            e.Cancel = true; /* Do not allow closing  */
-            this.Hide();
+            // The user's close only hides the window, so its native buffers and settings last until
+            // the form is disposed.
+            if (e.CloseReason == CloseReason.UserClosing)
+            {
+                e.Cancel = true; /* Do not allow closing  */
+                this.Hide();
+            }
         }
 
 

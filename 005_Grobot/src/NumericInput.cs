@@ -517,10 +517,14 @@ namespace Grobot
 
 		private void NumericInput_FormClosing(object sender, FormClosingEventArgs e)
 		{
-			// Cancelling the close keeps the form and its controls alive, so the same instance can
-			// be shown again. Without this the form would be disposed and reopening it would fail.
-			e.Cancel = true;
-			base.Hide();
+			// Cancelling the user's close keeps the form and its controls alive, so the same instance
+			// can be shown again. Without this the form would be disposed and reopening it would
+			// fail. Application exit, shutdown or the owner's close are let through.
+			if (e.CloseReason == CloseReason.UserClosing)
+			{
+				e.Cancel = true;
+				base.Hide();
+			}
 		}
 	}
 }

@@ -227,7 +227,10 @@ namespace Grobot
         private unsafe void SelectGroup_Click(object sender, EventArgs e)
         {
             //show list of all groups and then set variable
-            ContextMenuStrip contextMenu = new ContextMenuStrip();
+            // The dialog's container owns each menu, so they are disposed with the dialog.
+            if (components == null)
+                components = new System.ComponentModel.Container();
+            ContextMenuStrip contextMenu = new ContextMenuStrip(components);
             contextMenu.RenderMode = ToolStripRenderMode.ManagerRenderMode;
             contextMenu.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point);
             

@@ -1032,13 +1032,16 @@ namespace Grobot
     }
 
     /// <summary>
-    /// Cancelling the close and hiding instead keeps this instance, and every value set on it,
-    /// alive for the next time the window is shown.
+    /// Cancelling the user's close and hiding instead keeps this instance, and every value set on
+    /// it, alive for the next time the window is shown.
     /// </summary>
     private void TemporalSettings_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
     {
-      e.Cancel = true;
-      this.Hide();
+      if (e.CloseReason == CloseReason.UserClosing)
+      {
+        e.Cancel = true;
+        this.Hide();
+      }
     }
 
     /// <summary>

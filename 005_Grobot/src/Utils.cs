@@ -15,12 +15,12 @@ namespace Grobot
 
 		static public string MsgFormat( string arg )
 		{
-			// Only when m_osVer is 6 or more, a newline followed by at least two more characters
-			// becomes a space, and a newline followed by a space becomes a blank line. Example:
-			// "a\nbc\n x" gives "a bc\n\nx".
+			// Only when m_osVer is 6 or more, a newline followed by at least two more characters,
+			// the first not a space, becomes a space, and a newline followed by a space becomes a
+			// blank line. Example: "a\nbc\n x" gives "a bc\n\nx".
 			if( m_osVer >= 6 )
 			{
-				return Regex.Replace( Regex.Replace( arg, "\n(?<nc>..)", " ${nc}" ), "\n ", "\n\n" );
+				return Regex.Replace( Regex.Replace( arg, "\n(?<nc>[^ \n].)", " ${nc}" ), "\n ", "\n\n" );
 			}
 			return arg;
 		}

@@ -267,9 +267,10 @@ namespace ToolTipLibrary
 
 		private void HandleDestroyed( object sender, EventArgs e )
 		{
-			// The tool is dropped when the control's handle goes away, so a recreated handle needs
-			// SetToolTip again.
-			this.RemoveControl( (Control) sender );
+			// The control is unregistered when its handle goes away for good; a handle that is
+			// being recreated keeps it, and HandleCreated adds the tool for the new handle.
+			if (!((Control) sender).RecreatingHandle)
+				this.RemoveControl( (Control) sender );
 		}
 
 		private void SetTrackActive()

@@ -49,9 +49,8 @@ namespace ToolTipLibrary
 			// The tip window is a system tooltip class, so the style bits below are interpreted by
 			// that control.
 			cp.ClassName = TOOLTIP_CLASS;
-			// WS_POPUP | TTS_ALWAYSTIP
-			cp.Style = unchecked (NativeMethods.WS_POPUP | 0x01);
-			// TTS_BALLOON is declared but not set in this style.
+			// WS_POPUP | TTS_ALWAYSTIP | TTS_BALLOON
+			cp.Style = unchecked (NativeMethods.WS_POPUP | 0x01 | TTS_BALLOON);
 			cp.ExStyle = 0;
 			cp.Caption = "";
 

@@ -27,6 +27,11 @@ namespace Grobot.Tests
             tip.SetToolTip(b, null);
             Assert.Equal("", tip.GetToolTip(b));
             Assert.Throws<ArgumentNullException>(() => tip.SetToolTip(null, "x"));
+
+            // The shared tip window is made with the balloon style (TTS_BALLOON).
+            object window = typeof(BallonToolTip).GetField("m_window", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(tip);
+            CreateParams cp = (CreateParams)window.GetType().GetMethod("GetCreateParams").Invoke(window, new object[] { null });
+            Assert.Equal(0x40, cp.Style & 0x40);
         }
 
         // FogControl loads its scene image beside its runtime type, so it is driven as it is,

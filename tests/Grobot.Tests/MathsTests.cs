@@ -45,8 +45,9 @@ namespace Grobot.Tests
                         Near(i == j ? 1.0 : 0.0, p[i, j]);
                     Near(i == j ? 1.0 : 0.0, q[i, j]);
                 }
-            // A singular matrix has no inverse: ZERO, whose array is null.
-            Assert.Null(new M3(0.0).Inverse().m_vals);
+            // A singular matrix has no inverse: a zero matrix, equal to ZERO.
+            Assert.True(new M3(0.0).Inverse() == M3.ZERO);
+            Assert.True(new M4(0.0).Inverse() == M4.ZERO);
         }
 
         [Fact]
@@ -69,6 +70,10 @@ namespace Grobot.Tests
             Near(0.0, angle);
             Near(1.0, axis.m_x);
             Near(0.0, axis[2]);
+
+            // A trace that rounding has pushed just past 3 is still angle 0, not NaN.
+            new M3(new double[] { 1, 0, 0, 0, 1, 0, 0, 0, 1.0000000000000004 }).ToAxisAngle(ref axis, ref angle);
+            Near(0.0, angle);
         }
 
         [Fact]

@@ -225,6 +225,10 @@ namespace Grobot.Tests
                 // leaves the first object as it was.
                 n.Close();
                 Assert.False(n.Visible);
+                // Closing for the application's exit is let through.
+                FormClosingEventArgs exit = new FormClosingEventArgs(CloseReason.ApplicationExitCall, false);
+                typeof(Form).GetMethod("OnFormClosing", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(n, new object[] { exit });
+                Assert.False(exit.Cancel);
                 QObjectBlob second = AddSelected(wnd);
                 Menu(wnd, "NumericInputMenuItem");
                 Assert.True(n.Visible);

@@ -40,14 +40,10 @@ namespace GBGeometry
         // private dispose
         private void priDispose()
         {
-            // devent is null when there are no subscribers. That case is absorbed here, but a
-            // NullReferenceException thrown inside a handler is swallowed too.
-            try
+            // devent is null when there are no subscribers.
+            if (devent != null)
             {
                 devent(this, new EventArgs());  // raise event.
-            }
-            catch(NullReferenceException)
-            {
             }
             if(m_blob != null) m_blob.Dispose();
             m_blob = null;

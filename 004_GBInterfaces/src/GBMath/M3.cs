@@ -9,10 +9,10 @@ namespace GBMath
     public struct M3
     {
         /// <summary>
-        /// Never assigned here, so its m_vals stays null; Inverse returns it for a singular matrix
-        /// and any indexing of the result then throws.
+        /// The all-zero matrix; Inverse returns an all-zero matrix for a singular one, which
+        /// compares equal to it.
         /// </summary>
-        public static M3 ZERO;
+        public static M3 ZERO = new M3(0.0);
         public double[] m_vals;
 
         /// <summary>
@@ -198,11 +198,11 @@ namespace GBMath
             // Determinant expanded along the first row, reusing the cofactors already stored in
             // slots 0, 3 and 6.
             double x = ((numArray2[3] * m_vals[1]) + (numArray2[0] * m_vals[0])) + (numArray2[6] * m_vals[2]);
-            // A near-singular matrix (|det| at or below 5e-8) returns ZERO rather than a matrix
-            // with huge entries.
+            // A near-singular matrix (|det| at or below 5e-8) returns a zero matrix rather than a
+            // matrix with huge entries; a fresh one, so writing into it leaves ZERO as it is.
             if (Math.Abs(x) <= 5E-08)
             {
-                return ZERO;
+                return new M3(0.0);
             }
             double num2 = 1.0 / x;
             int index = 0;
@@ -232,10 +232,10 @@ namespace GBMath
             double num5;
             double num10;
             double[] m_vals = this.m_vals;
-            // cos(angle) = (trace - 1) / 2. Rounding can push this slightly outside [-1, 1], and
-            // Acos then returns NaN.
+            // cos(angle) = (trace - 1) / 2. Rounding can push this slightly outside [-1, 1], so it
+            // is clamped before Acos, which would return NaN.
             double num = (((m_vals[4] + m_vals[0]) + m_vals[8]) - 1.0) * 0.5;
-            double num2 = Math.Acos(num);
+            double num2 = Math.Acos(Math.Max(-1.0, Math.Min(1.0, num)));
             angle = num2;
             if (num2 > 0.0)
             {

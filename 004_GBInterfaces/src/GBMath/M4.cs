@@ -9,9 +9,9 @@ namespace GBMath
     {
         private double[] m_vals;
         /// <summary>
-        /// Never assigned, so its array is null; Inverse returns it when the matrix is singular.
+        /// The all-zero matrix; Inverse returns an all-zero matrix when the matrix is singular.
         /// </summary>
-        public static M4 ZERO;
+        public static M4 ZERO = new M4(0.0);
 
         public M4(double diagVal)
         {
@@ -183,7 +183,7 @@ namespace GBMath
             // The singular threshold here is 1e-8, while M3 uses 5e-8.
             if (Math.Abs(number) <= 1E-08)
             {
-                return ZERO;
+                return m;
             }
             m_vals = this.m_vals;
             double[] numArray2 = m.m_vals;

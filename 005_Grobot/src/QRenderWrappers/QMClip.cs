@@ -61,12 +61,14 @@ namespace QRenderWrappers
 		{
 			if( disposing )
 			{
-				// A null pointer means the wrapper is empty and owns nothing.
+				// A null pointer means the wrapper is empty and owns nothing; it is cleared once the
+				// clip is freed, so a second Dispose frees nothing.
 				if( qData != null )
 				{
 					// The clip is passed to ebz before its memory is deleted; keep this order.
 					Module1.ebz( ( std.fo* )qData );
 					Module1.delete( ( void* )qData );
+					qData = ( GBObjectClip* )0;
 				}
 			}
 		}

@@ -21,10 +21,10 @@ namespace GBMath
         /// </summary>
         public M3(double diagVal)
         {
-            double[] a = {
+            double[] values = {
                 diagVal, 0.0, 0.0, 0.0, diagVal, 0.0, 0.0, 0.0, diagVal
             };
-            this.m_vals = a;
+            this.m_vals = values;
         }
 
         /// <summary>
@@ -33,9 +33,9 @@ namespace GBMath
         /// </summary>
         public M3(double[] arr)
         {
-            double[] numArray = new double[9];
-            this.m_vals = numArray;
-            arr.CopyTo(numArray, 0);
+            double[] values = new double[9];
+            this.m_vals = values;
+            arr.CopyTo(values, 0);
         }
 
         /// <summary>
@@ -55,39 +55,39 @@ namespace GBMath
         }
 
         /// <summary>
-        /// Row-by-column product lhs*rhs; index walks the start of each lhs row (0, 3, 6) and num5
-        /// walks down column i of rhs in steps of 3.
+        /// Row-by-column product lhs*rhs; rowStart walks the start of each lhs row (0, 3, 6) and
+        /// rhsIndex walks down column col of rhs in steps of 3.
         /// </summary>
         public static M3 operator *(M3 lhs, M3 rhs)
         {
             M3 m = new M3(0.0);
-            double[] b = lhs.m_vals;
-            double[] numArray2 = rhs.m_vals;
-            double[] numArray3 = m.m_vals;
-            int index = 0;
+            double[] lhsVals = lhs.m_vals;
+            double[] rhsVals = rhs.m_vals;
+            double[] outVals = m.m_vals;
+            int rowStart = 0;
             do
             {
-                int num2 = index;
-                int i = 0;
+                int outIndex = rowStart;
+                int col = 0;
                 do
                 {
-                    numArray3[num2] = 0.0;
-                    int num4 = 0;
-                    int num5 = i;
+                    outVals[outIndex] = 0.0;
+                    int k = 0;
+                    int rhsIndex = col;
                     do
                     {
-                        numArray3[num2] = (b[index + num4] * numArray2[num5]) + numArray3[num2];
-                        num4++;
-                        num5 += 3;
+                        outVals[outIndex] = (lhsVals[rowStart + k] * rhsVals[rhsIndex]) + outVals[outIndex];
+                        k++;
+                        rhsIndex += 3;
                     }
-                    while (num4 < 3);
-                    i++;
-                    num2++;
+                    while (k < 3);
+                    col++;
+                    outIndex++;
                 }
-                while (i < 3);
-                index += 3;
+                while (col < 3);
+                rowStart += 3;
             }
-            while (index < 9);
+            while (rowStart < 9);
             return m;
         }
 
@@ -98,11 +98,11 @@ namespace GBMath
         public static V3 operator *(M3 mat, V3 vec)
         {
             V3 v = new V3();
-            int num = 0;
-            double[] b = mat.m_vals;
+            int row = 0;
+            double[] vals = mat.m_vals;
             do
             {
-                switch (num)
+                switch (row)
                 {
                     case 0:
                         v.m_x = 0.0;
@@ -116,36 +116,36 @@ namespace GBMath
                         v.m_z = 0.0;
                         break;
                 }
-                int num2 = 0;
-                int num3 = num * 3;
+                int col = 0;
+                int rowStart = row * 3;
                 do
                 {
-                    int index = num3 + num2;
+                    int index = rowStart + col;
                     // Reads back the running sum for the component being built, which was zeroed
                     // by the switch above.
-                    double a = (num == 0) ? v.m_x : ((num == 1) ? v.m_y : ((num == 2) ? v.m_z : 0.0));
-                    double num6 = (num2 == 0) ? vec.m_x : ((num2 == 1) ? vec.m_y : ((num2 == 2) ? vec.m_z : 0.0));
-                    double num7 = (b[index] * num6) + a;
-                    switch (num)
+                    double sum = (row == 0) ? v.m_x : ((row == 1) ? v.m_y : ((row == 2) ? v.m_z : 0.0));
+                    double vecComponent = (col == 0) ? vec.m_x : ((col == 1) ? vec.m_y : ((col == 2) ? vec.m_z : 0.0));
+                    double newSum = (vals[index] * vecComponent) + sum;
+                    switch (row)
                     {
                         case 0:
-                            v.m_x = num7;
+                            v.m_x = newSum;
                             break;
 
                         case 1:
-                            v.m_y = num7;
+                            v.m_y = newSum;
                             break;
 
                         case 2:
-                            v.m_z = num7;
+                            v.m_z = newSum;
                             break;
                     }
-                    num2++;
+                    col++;
                 }
-                while (num2 < 3);
-                num++;
+                while (col < 3);
+                row++;
             }
-            while (num < 3);
+            while (row < 3);
             return v;
         }
 
@@ -156,20 +156,20 @@ namespace GBMath
         public static bool operator ==(M3 lhs, M3 rhs)
         {
             int i = 0;
-            bool flag = true;
-            double[] b = lhs.m_vals;
-            double[] numArray2 = rhs.m_vals;
+            bool equal = true;
+            double[] lhsVals = lhs.m_vals;
+            double[] rhsVals = rhs.m_vals;
             do
             {
-                if (b[i] != numArray2[i])
+                if (lhsVals[i] != rhsVals[i])
                 {
-                    flag = false;
+                    equal = false;
                     break;
                 }
                 i++;
             }
             while (i < 9);
-            return flag;
+            return equal;
         }
 
         public static bool operator !=(M3 lhs, M3 rhs)
@@ -184,43 +184,43 @@ namespace GBMath
         public M3 Inverse()
         {
             double[] m_vals = this.m_vals;
-            M3 zero = new M3(0.0);
-            double[] numArray2 = zero.m_vals;
-            numArray2[0] = (m_vals[8] * m_vals[4]) - (m_vals[7] * m_vals[5]);
-            numArray2[1] = (m_vals[7] * m_vals[2]) - (m_vals[8] * m_vals[1]);
-            numArray2[2] = (m_vals[5] * m_vals[1]) - (m_vals[4] * m_vals[2]);
-            numArray2[3] = (m_vals[6] * m_vals[5]) - (m_vals[8] * m_vals[3]);
-            numArray2[4] = (m_vals[8] * m_vals[0]) - (m_vals[6] * m_vals[2]);
-            numArray2[5] = (m_vals[3] * m_vals[2]) - (m_vals[5] * m_vals[0]);
-            numArray2[6] = (m_vals[7] * m_vals[3]) - (m_vals[6] * m_vals[4]);
-            numArray2[7] = (m_vals[6] * m_vals[1]) - (m_vals[7] * m_vals[0]);
-            numArray2[8] = (m_vals[4] * m_vals[0]) - (m_vals[3] * m_vals[1]);
+            M3 inverse = new M3(0.0);
+            double[] invVals = inverse.m_vals;
+            invVals[0] = (m_vals[8] * m_vals[4]) - (m_vals[7] * m_vals[5]);
+            invVals[1] = (m_vals[7] * m_vals[2]) - (m_vals[8] * m_vals[1]);
+            invVals[2] = (m_vals[5] * m_vals[1]) - (m_vals[4] * m_vals[2]);
+            invVals[3] = (m_vals[6] * m_vals[5]) - (m_vals[8] * m_vals[3]);
+            invVals[4] = (m_vals[8] * m_vals[0]) - (m_vals[6] * m_vals[2]);
+            invVals[5] = (m_vals[3] * m_vals[2]) - (m_vals[5] * m_vals[0]);
+            invVals[6] = (m_vals[7] * m_vals[3]) - (m_vals[6] * m_vals[4]);
+            invVals[7] = (m_vals[6] * m_vals[1]) - (m_vals[7] * m_vals[0]);
+            invVals[8] = (m_vals[4] * m_vals[0]) - (m_vals[3] * m_vals[1]);
             // Determinant expanded along the first row, reusing the cofactors already stored in
             // slots 0, 3 and 6.
-            double x = ((numArray2[3] * m_vals[1]) + (numArray2[0] * m_vals[0])) + (numArray2[6] * m_vals[2]);
+            double det = ((invVals[3] * m_vals[1]) + (invVals[0] * m_vals[0])) + (invVals[6] * m_vals[2]);
             // A near-singular matrix (|det| at or below 5e-8) returns a zero matrix rather than a
             // matrix with huge entries; a fresh one, so writing into it leaves ZERO as it is.
-            if (Math.Abs(x) <= 5E-08)
+            if (Math.Abs(det) <= 5E-08)
             {
                 return new M3(0.0);
             }
-            double num2 = 1.0 / x;
-            int index = 0;
+            double invDet = 1.0 / det;
+            int rowStart = 0;
             do
             {
-                int num4 = index;
-                uint num5 = 3;
+                int index = rowStart;
+                uint remaining = 3;
                 do
                 {
-                    numArray2[num4] *= num2;
-                    num4++;
-                    num5--;
+                    invVals[index] *= invDet;
+                    index++;
+                    remaining--;
                 }
-                while (num5 > 0);
-                index = num4;
+                while (remaining > 0);
+                rowStart = index;
             }
-            while (index < 9);
-            return zero;
+            while (rowStart < 9);
+            return inverse;
         }
 
         /// <summary>
@@ -229,17 +229,17 @@ namespace GBMath
         /// </summary>
         public void ToAxisAngle(ref V3 axis, ref double angle)
         {
-            double num5;
-            double num10;
+            double axisY;
+            double axisX;
             double[] m_vals = this.m_vals;
             // cos(angle) = (trace - 1) / 2. Rounding can push this slightly outside [-1, 1], so it
             // is clamped before Acos, which would return NaN.
-            double num = (((m_vals[4] + m_vals[0]) + m_vals[8]) - 1.0) * 0.5;
-            double num2 = Math.Acos(Math.Max(-1.0, Math.Min(1.0, num)));
-            angle = num2;
-            if (num2 > 0.0)
+            double cosine = (((m_vals[4] + m_vals[0]) + m_vals[8]) - 1.0) * 0.5;
+            double theta = Math.Acos(Math.Max(-1.0, Math.Min(1.0, cosine)));
+            angle = theta;
+            if (theta > 0.0)
             {
-                if (num2 < 3.1415926535897931)
+                if (theta < Math.PI)
                 {
                     m_vals = this.m_vals;
                     // The antisymmetric part gives the axis scaled by 2 sin(angle), which is why
@@ -251,55 +251,47 @@ namespace GBMath
                 }
                 else
                 {
-                    double num4;
-                    double num9;
-                    double[] numArray2 = this.m_vals;
+                    double axisZ2;
+                    double axisZ;
+                    double[] vals = this.m_vals;
                     // At angle pi the antisymmetric part vanishes, so the axis comes from the
                     // largest diagonal entry to avoid dividing by a value near zero.
-                    if (numArray2[0] >= numArray2[4])
+                    if (vals[0] >= vals[4])
                     {
-                        if (numArray2[0] >= numArray2[8])
+                        if (vals[0] >= vals[8])
                         {
-                            num10 = Math.Sqrt(((numArray2[0] - numArray2[4]) - numArray2[8]) + 1.0) * 0.5;
-                            axis.m_x = num10;
-                            double num11 = 0.5 / num10;
+                            axisX = Math.Sqrt(((vals[0] - vals[4]) - vals[8]) + 1.0) * 0.5;
+                            axis.m_x = axisX;
+                            double scaleX = 0.5 / axisX;
                             m_vals = this.m_vals;
-                            double num13 = m_vals[1] * num11;
-                            axis.m_y = num13;
-                            double num12 = m_vals[2] * num11;
-                            axis.m_z = num12;
+                            axis.m_y = m_vals[1] * scaleX;
+                            axis.m_z = m_vals[2] * scaleX;
                             return;
                         }
-                        num9 = Math.Sqrt(((numArray2[8] - numArray2[0]) - numArray2[4]) + 1.0) * 0.5;
-                        axis.m_z = num9;
-                        double num14 = 0.5 / num9;
+                        axisZ = Math.Sqrt(((vals[8] - vals[0]) - vals[4]) + 1.0) * 0.5;
+                        axis.m_z = axisZ;
+                        double scaleZ = 0.5 / axisZ;
                         m_vals = this.m_vals;
-                        double num16 = m_vals[2] * num14;
-                        axis.m_x = num16;
-                        double num15 = m_vals[5] * num14;
-                        axis.m_y = num15;
+                        axis.m_x = m_vals[2] * scaleZ;
+                        axis.m_y = m_vals[5] * scaleZ;
                         return;
                     }
-                    if (numArray2[4] >= numArray2[8])
+                    if (vals[4] >= vals[8])
                     {
-                        num5 = Math.Sqrt(((numArray2[4] - numArray2[0]) - numArray2[8]) + 1.0) * 0.5;
-                        axis.m_y = num5;
-                        double num17 = 0.5 / num5;
+                        axisY = Math.Sqrt(((vals[4] - vals[0]) - vals[8]) + 1.0) * 0.5;
+                        axis.m_y = axisY;
+                        double scaleY = 0.5 / axisY;
                         m_vals = this.m_vals;
-                        double num19 = m_vals[1] * num17;
-                        axis.m_x = num19;
-                        double num18 = m_vals[5] * num17;
-                        axis.m_z = num18;
+                        axis.m_x = m_vals[1] * scaleY;
+                        axis.m_z = m_vals[5] * scaleY;
                         return;
                     }
-                    num4 = Math.Sqrt(((numArray2[8] - numArray2[0]) - numArray2[4]) + 1.0) * 0.5;
-                    axis.m_z = num4;
-                    double num20 = 0.5 / num4;
+                    axisZ2 = Math.Sqrt(((vals[8] - vals[0]) - vals[4]) + 1.0) * 0.5;
+                    axis.m_z = axisZ2;
+                    double scaleZ2 = 0.5 / axisZ2;
                     m_vals = this.m_vals;
-                    double num22 = m_vals[2] * num20;
-                    axis.m_x = num22;
-                    double num21 = m_vals[5] * num20;
-                    axis.m_y = num21;
+                    axis.m_x = m_vals[2] * scaleZ2;
+                    axis.m_y = m_vals[5] * scaleZ2;
                 }
             }
             else
@@ -318,43 +310,28 @@ namespace GBMath
         /// </summary>
         public void FromAxisAngle(V3 n, double a)
         {
-            double num = Math.Cos(a);
-            double num2 = Math.Sin(a);
-            double num3 = 1.0 - num;
-            double number = n.m_x;
-            double num5 = n.m_x;
-            double num6 = num5 * number;
-            double num7 = n.m_y;
-            double num8 = n.m_y;
-            double num9 = num8 * num7;
-            double num10 = n.m_z;
-            double num11 = n.m_z;
-            double num12 = num11 * num10;
-            double num13 = n.m_x;
-            double num14 = n.m_y;
-            double num15 = (num14 * num13) * num3;
-            double num16 = n.m_x;
-            double num17 = n.m_z;
-            double num18 = (num17 * num16) * num3;
-            double num19 = n.m_y;
-            double num20 = n.m_z;
-            double num21 = (num20 * num19) * num3;
-            double num22 = n.m_x;
-            double num23 = num22 * num2;
-            double num24 = n.m_y;
-            double num25 = num24 * num2;
-            double num26 = n.m_z;
-            double num27 = num26 * num2;
+            double cosine = Math.Cos(a);
+            double sine = Math.Sin(a);
+            double oneMinusCos = 1.0 - cosine;
+            double xx = n.m_x * n.m_x;
+            double yy = n.m_y * n.m_y;
+            double zz = n.m_z * n.m_z;
+            double xyTerm = (n.m_y * n.m_x) * oneMinusCos;
+            double xzTerm = (n.m_z * n.m_x) * oneMinusCos;
+            double yzTerm = (n.m_z * n.m_y) * oneMinusCos;
+            double xSin = n.m_x * sine;
+            double ySin = n.m_y * sine;
+            double zSin = n.m_z * sine;
             double[] m_vals = this.m_vals;
-            m_vals[0] = (num6 * num3) + num;
-            m_vals[1] = num15 - num27;
-            m_vals[2] = num25 + num18;
-            m_vals[3] = num27 + num15;
-            m_vals[4] = (num9 * num3) + num;
-            m_vals[5] = num21 - num23;
-            m_vals[6] = num18 - num25;
-            m_vals[7] = num23 + num21;
-            m_vals[8] = (num12 * num3) + num;
+            m_vals[0] = (xx * oneMinusCos) + cosine;
+            m_vals[1] = xyTerm - zSin;
+            m_vals[2] = ySin + xzTerm;
+            m_vals[3] = zSin + xyTerm;
+            m_vals[4] = (yy * oneMinusCos) + cosine;
+            m_vals[5] = yzTerm - xSin;
+            m_vals[6] = xzTerm - ySin;
+            m_vals[7] = xSin + yzTerm;
+            m_vals[8] = (zz * oneMinusCos) + cosine;
         }
 
         /// <summary>
@@ -364,21 +341,21 @@ namespace GBMath
         public static implicit operator M4(M3 RHS)
         {
             M4 m = new M4(1.0);
-            int num = 0;
-            int num2 = 0;
+            int row = 0;
+            int rowStart = 0;
             do
             {
-                int num3 = 0;
+                int col = 0;
                 do
                 {
-                    m[num, num3] = RHS.m_vals[num2 + num3];
-                    num3++;
+                    m[row, col] = RHS.m_vals[rowStart + col];
+                    col++;
                 }
-                while (num3 < 3);
-                num++;
-                num2 += 3;
+                while (col < 3);
+                row++;
+                rowStart += 3;
             }
-            while (num2 < 9);
+            while (rowStart < 9);
             return m;
         }
 

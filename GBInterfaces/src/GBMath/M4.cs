@@ -15,12 +15,12 @@ namespace GBMath
 
         public M4(double diagVal)
         {
-            double[] numArray = new double[0x10];
-            numArray[0] = diagVal;
-            numArray[5] = diagVal;
-            numArray[10] = diagVal;
-            numArray[15] = diagVal;
-            this.m_vals = numArray;
+            double[] values = new double[0x10];
+            values[0] = diagVal;
+            values[5] = diagVal;
+            values[10] = diagVal;
+            values[15] = diagVal;
+            this.m_vals = values;
         }
 
         public M4(double[] arr)
@@ -49,53 +49,53 @@ namespace GBMath
         public static V3 operator *(M4 mat, V3 vec)
         {
             V3 v = new V3();
-            int num = 0;
-            double[] b = mat.m_vals;
+            int row = 0;
+            double[] vals = mat.m_vals;
             do
             {
-                int index = num * 4;
-                double num2 = b[index + 3];
-                switch (num)
+                int rowStart = row * 4;
+                double translation = vals[rowStart + 3];
+                switch (row)
                 {
                     case 0:
-                        v.m_x = num2;
+                        v.m_x = translation;
                         break;
 
                     case 1:
-                        v.m_y = num2;
+                        v.m_y = translation;
                         break;
 
                     case 2:
-                        v.m_z = num2;
+                        v.m_z = translation;
                         break;
                 }
-                int num3 = 0;
+                int col = 0;
                 do
                 {
-                    int num4 = index + num3;
-                    double number = (num == 0) ? v.m_x : ((num == 1) ? v.m_y : ((num == 2) ? v.m_z : 0.0));
-                    double num6 = (num3 == 0) ? vec.m_x : ((num3 == 1) ? vec.m_y : ((num3 == 2) ? vec.m_z : 0.0));
-                    double num7 = (b[num4] * num6) + number;
-                    switch (num)
+                    int index = rowStart + col;
+                    double sum = (row == 0) ? v.m_x : ((row == 1) ? v.m_y : ((row == 2) ? v.m_z : 0.0));
+                    double vecComponent = (col == 0) ? vec.m_x : ((col == 1) ? vec.m_y : ((col == 2) ? vec.m_z : 0.0));
+                    double newSum = (vals[index] * vecComponent) + sum;
+                    switch (row)
                     {
                         case 0:
-                            v.m_x = num7;
+                            v.m_x = newSum;
                             break;
 
                         case 1:
-                            v.m_y = num7;
+                            v.m_y = newSum;
                             break;
 
                         case 2:
-                            v.m_z = num7;
+                            v.m_z = newSum;
                             break;
                     }
-                    num3++;
+                    col++;
                 }
-                while (num3 < 3);
-                num++;
+                while (col < 3);
+                row++;
             }
-            while (num < 3);
+            while (row < 3);
             return v;
         }
 
@@ -105,53 +105,53 @@ namespace GBMath
         public static M4 operator *(M4 lhs, M4 rhs)
         {
             M4 m = new M4(0.0);
-            double[] b = lhs.m_vals;
-            double[] numArray2 = rhs.m_vals;
-            double[] numArray3 = m.m_vals;
-            int index = 0;
+            double[] lhsVals = lhs.m_vals;
+            double[] rhsVals = rhs.m_vals;
+            double[] outVals = m.m_vals;
+            int rowStart = 0;
             do
             {
-                int num2 = index;
-                int i = 0;
+                int outIndex = rowStart;
+                int col = 0;
                 do
                 {
-                    numArray3[num2] = 0.0;
-                    int num4 = 0;
-                    int num5 = i;
+                    outVals[outIndex] = 0.0;
+                    int k = 0;
+                    int rhsIndex = col;
                     do
                     {
-                        numArray3[num2] = (b[index + num4] * numArray2[num5]) + numArray3[num2];
-                        num4++;
-                        num5 += 4;
+                        outVals[outIndex] = (lhsVals[rowStart + k] * rhsVals[rhsIndex]) + outVals[outIndex];
+                        k++;
+                        rhsIndex += 4;
                     }
-                    while (num4 < 4);
-                    i++;
-                    num2++;
+                    while (k < 4);
+                    col++;
+                    outIndex++;
                 }
-                while (i < 4);
-                index += 4;
+                while (col < 4);
+                rowStart += 4;
             }
-            while (index < 0x10);
+            while (rowStart < 0x10);
             return m;
         }
 
         public static bool operator ==(M4 lhs, M4 rhs)
         {
             int i = 0;
-            bool flag = true;
-            double[] b = lhs.m_vals;
-            double[] numArray2 = rhs.m_vals;
+            bool equal = true;
+            double[] lhsVals = lhs.m_vals;
+            double[] rhsVals = rhs.m_vals;
             do
             {
-                if (b[i] != numArray2[i])
+                if (lhsVals[i] != rhsVals[i])
                 {
-                    flag = false;
+                    equal = false;
                     break;
                 }
                 i++;
             }
             while (i < 0x10);
-            return flag;
+            return equal;
         }
 
         public static bool operator !=(M4 lhs, M4 rhs)
@@ -160,70 +160,70 @@ namespace GBMath
         }
 
         /// <summary>
-        /// Inverse from 2x2 sub-determinants: num..num6 come from rows 0-1 and num7..num12 from
-        /// rows 2-3. The determinant is the sum of their signed products.
+        /// Inverse from 2x2 sub-determinants: top01..top23 come from rows 0-1 and bottom01..bottom23
+        /// from rows 2-3. The determinant is the sum of their signed products.
         /// </summary>
         public M4 Inverse()
         {
             M4 m = new M4(0.0);
             double[] m_vals = this.m_vals;
-            double num = (m_vals[5] * m_vals[0]) - (m_vals[4] * m_vals[1]);
-            double num2 = (m_vals[6] * m_vals[0]) - (m_vals[4] * m_vals[2]);
-            double num3 = (m_vals[7] * m_vals[0]) - (m_vals[4] * m_vals[3]);
-            double num4 = (m_vals[6] * m_vals[1]) - (m_vals[5] * m_vals[2]);
-            double num5 = (m_vals[7] * m_vals[1]) - (m_vals[5] * m_vals[3]);
-            double num6 = (m_vals[7] * m_vals[2]) - (m_vals[6] * m_vals[3]);
-            double num7 = (m_vals[13] * m_vals[8]) - (m_vals[12] * m_vals[9]);
-            double num8 = (m_vals[14] * m_vals[8]) - (m_vals[12] * m_vals[10]);
-            double num9 = (m_vals[15] * m_vals[8]) - (m_vals[12] * m_vals[11]);
-            double num10 = (m_vals[14] * m_vals[9]) - (m_vals[13] * m_vals[10]);
-            double num11 = (m_vals[15] * m_vals[9]) - (m_vals[13] * m_vals[11]);
-            double num12 = (m_vals[15] * m_vals[10]) - (m_vals[14] * m_vals[11]);
-            double number = (((((((num12 * num) - (num11 * num2)) + (num10 * num3)) + (num9 * num4)) - (num8 * num5)) + (num7 * num6)));
+            double top01 = (m_vals[5] * m_vals[0]) - (m_vals[4] * m_vals[1]);
+            double top02 = (m_vals[6] * m_vals[0]) - (m_vals[4] * m_vals[2]);
+            double top03 = (m_vals[7] * m_vals[0]) - (m_vals[4] * m_vals[3]);
+            double top12 = (m_vals[6] * m_vals[1]) - (m_vals[5] * m_vals[2]);
+            double top13 = (m_vals[7] * m_vals[1]) - (m_vals[5] * m_vals[3]);
+            double top23 = (m_vals[7] * m_vals[2]) - (m_vals[6] * m_vals[3]);
+            double bottom01 = (m_vals[13] * m_vals[8]) - (m_vals[12] * m_vals[9]);
+            double bottom02 = (m_vals[14] * m_vals[8]) - (m_vals[12] * m_vals[10]);
+            double bottom03 = (m_vals[15] * m_vals[8]) - (m_vals[12] * m_vals[11]);
+            double bottom12 = (m_vals[14] * m_vals[9]) - (m_vals[13] * m_vals[10]);
+            double bottom13 = (m_vals[15] * m_vals[9]) - (m_vals[13] * m_vals[11]);
+            double bottom23 = (m_vals[15] * m_vals[10]) - (m_vals[14] * m_vals[11]);
+            double det = (((((((bottom23 * top01) - (bottom13 * top02)) + (bottom12 * top03)) + (bottom03 * top12)) - (bottom02 * top13)) + (bottom01 * top23)));
             // The singular threshold here is 1e-8, while M3 uses 5e-8.
-            if (Math.Abs(number) <= 1E-08)
+            if (Math.Abs(det) <= 1E-08)
             {
                 return m;
             }
             m_vals = this.m_vals;
-            double[] numArray2 = m.m_vals;
-            numArray2[0] = ((m_vals[5] * num12) - (m_vals[6] * num11)) + (m_vals[7] * num10);
-            numArray2[4] = ((m_vals[6] * num9) - (m_vals[4] * num12)) - (m_vals[7] * num8);
-            numArray2[8] = ((m_vals[4] * num11) - (m_vals[5] * num9)) + (m_vals[7] * num7);
-            numArray2[12] = ((m_vals[5] * num8) - (m_vals[4] * num10)) - (m_vals[6] * num7);
-            numArray2[1] = ((m_vals[2] * num11) - (m_vals[1] * num12)) - (m_vals[3] * num10);
-            numArray2[5] = ((m_vals[0] * num12) - (m_vals[2] * num9)) + (m_vals[3] * num8);
-            numArray2[9] = ((m_vals[1] * num9) - (m_vals[0] * num11)) - (m_vals[3] * num7);
-            numArray2[13] = ((m_vals[0] * num10) - (m_vals[1] * num8)) + (m_vals[2] * num7);
-            numArray2[2] = ((((m_vals[13] * num6) - (m_vals[14] * num5)) + (m_vals[15] * num4))) ;
-            numArray2[6] = ((((m_vals[14] * num3) - (m_vals[12] * num6)) - (m_vals[15] * num2)));
-            numArray2[10] = ((((m_vals[12] * num5) - (m_vals[13] * num3)) + (m_vals[15] * num))) ;
-            numArray2[14] = ((((m_vals[13] * num2) - (m_vals[12] * num4)) - (m_vals[14] * num)));
-            numArray2[3] = ((((m_vals[10] * num5) - (m_vals[9] * num6)) - (m_vals[11] * num4)));
-            numArray2[7] = ((((m_vals[8] * num6) - (m_vals[10] * num3)) + (m_vals[11] * num2)));
-            numArray2[11] = ((((m_vals[9] * num3) - (m_vals[8] * num5)) - (m_vals[11] * num)));
-            numArray2[15] = ((((m_vals[8] * num4) - (m_vals[9] * num2)) + (m_vals[10] * num)));
-            double num15 = 1.0 / number;
-            int index = 0;
+            double[] invVals = m.m_vals;
+            invVals[0] = ((m_vals[5] * bottom23) - (m_vals[6] * bottom13)) + (m_vals[7] * bottom12);
+            invVals[4] = ((m_vals[6] * bottom03) - (m_vals[4] * bottom23)) - (m_vals[7] * bottom02);
+            invVals[8] = ((m_vals[4] * bottom13) - (m_vals[5] * bottom03)) + (m_vals[7] * bottom01);
+            invVals[12] = ((m_vals[5] * bottom02) - (m_vals[4] * bottom12)) - (m_vals[6] * bottom01);
+            invVals[1] = ((m_vals[2] * bottom13) - (m_vals[1] * bottom23)) - (m_vals[3] * bottom12);
+            invVals[5] = ((m_vals[0] * bottom23) - (m_vals[2] * bottom03)) + (m_vals[3] * bottom02);
+            invVals[9] = ((m_vals[1] * bottom03) - (m_vals[0] * bottom13)) - (m_vals[3] * bottom01);
+            invVals[13] = ((m_vals[0] * bottom12) - (m_vals[1] * bottom02)) + (m_vals[2] * bottom01);
+            invVals[2] = ((((m_vals[13] * top23) - (m_vals[14] * top13)) + (m_vals[15] * top12))) ;
+            invVals[6] = ((((m_vals[14] * top03) - (m_vals[12] * top23)) - (m_vals[15] * top02)));
+            invVals[10] = ((((m_vals[12] * top13) - (m_vals[13] * top03)) + (m_vals[15] * top01))) ;
+            invVals[14] = ((((m_vals[13] * top02) - (m_vals[12] * top12)) - (m_vals[14] * top01)));
+            invVals[3] = ((((m_vals[10] * top13) - (m_vals[9] * top23)) - (m_vals[11] * top12)));
+            invVals[7] = ((((m_vals[8] * top23) - (m_vals[10] * top03)) + (m_vals[11] * top02)));
+            invVals[11] = ((((m_vals[9] * top03) - (m_vals[8] * top13)) - (m_vals[11] * top01)));
+            invVals[15] = ((((m_vals[8] * top12) - (m_vals[9] * top02)) + (m_vals[10] * top01)));
+            double invDet = 1.0 / det;
+            int rowStart = 0;
             do
             {
-                int num17 = index;
-                uint num18 = 4;
+                int index = rowStart;
+                uint remaining = 4;
                 do
                 {
-                    numArray2[num17] *= num15;
-                    num17++;
-                    num18--;
+                    invVals[index] *= invDet;
+                    index++;
+                    remaining--;
                 }
-                while (num18 > 0);
-                index = num17;
+                while (remaining > 0);
+                rowStart = index;
             }
-            while (index < 0x10);
+            while (rowStart < 0x10);
             return m;
         }
 
         /// <summary>
-        /// Takes the upper-left 3x3 block. The source index num4+i skips one element of the source
+        /// Takes the upper-left 3x3 block. The source index (index+i) skips one element of the source
         /// per row, so row r reads M4 slots 4r..4r+2.
         /// </summary>
         public static implicit operator M3(M4 RHS)
@@ -231,23 +231,23 @@ namespace GBMath
             M3 m = new M3(0.0);
             int i = 0;
             double[] m_vals = RHS.m_vals;
-            double[] numArray2 = m.m_vals;
-            int index = 0;
+            double[] outVals = m.m_vals;
+            int rowStart = 0;
             do
             {
-                int num4 = index;
-                uint num5 = 3;
+                int index = rowStart;
+                uint remaining = 3;
                 do
                 {
-                    numArray2[num4] = m_vals[num4 + i];
-                    num4++;
-                    num5--;
+                    outVals[index] = m_vals[index + i];
+                    index++;
+                    remaining--;
                 }
-                while (num5 > 0);
+                while (remaining > 0);
                 i++;
-                index = num4;
+                rowStart = index;
             }
-            while (index < 9);
+            while (rowStart < 9);
             return m;
         }
     }

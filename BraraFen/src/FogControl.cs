@@ -115,9 +115,9 @@ namespace BraraFen
             {
                 // Event and repaint fire only on a real change, so setting the current value again
                 // raises nothing.
-                bool change = m_fogNear != value;
+                bool changed = m_fogNear != value;
                 m_fogNear = value;
-                if (change)
+                if (changed)
                 {
                     CalcFogPixelBoundaries();
                     Invalidate();
@@ -134,9 +134,9 @@ namespace BraraFen
             }
             set
             {
-                bool change = m_fogFar != value;
+                bool changed = m_fogFar != value;
                 m_fogFar = value;
-                if (change)
+                if (changed)
                 {
                     CalcFogPixelBoundaries();
                     Invalidate();
@@ -171,27 +171,27 @@ namespace BraraFen
         public void ZoomToView()
         {
             int arrowWidth = Math.Max(4, Height / 3);
-            double pixin = (m_objMax - m_objMin) / ScenePixWidth();
+            double unitsPerPixel = (m_objMax - m_objMin) / ScenePixWidth();
 
             double mid = (m_objMax + m_objMin) * 0.5;
-            double d1 = Math.Abs(mid - m_fogNear);
-            double d2 = Math.Abs(m_fogFar - mid);
-            double d = Math.Max(d1, d2);
+            double nearDistance = Math.Abs(mid - m_fogNear);
+            double farDistance = Math.Abs(m_fogFar - mid);
+            double maxDistance = Math.Max(nearDistance, farDistance);
 
             // Scale at which the fog edge farthest from the midpoint still sits inside the
             // control, half-width minus the handle and its gap. It is capped at 1, so zooming to
             // view only shrinks the scale.
-            double f = 0.5 * ((Width - 2 * (arrowWidth + 2)) * pixin) / d;
-            f = Math.Min(1.0, f);
-            if (f >= 1)
+            double fitScale = 0.5 * ((Width - 2 * (arrowWidth + 2)) * unitsPerPixel) / maxDistance;
+            fitScale = Math.Min(1.0, fitScale);
+            if (fitScale >= 1)
             {
                 // At a scale of 1 or more the scale is only changed when a handle, placed from the
                 // current pixel positions, lies outside the control.
                 if (m_pNear - arrowWidth - 1 < 0 || m_pFar + arrowWidth + 1 > Width)
-                    m_scale = f;
+                    m_scale = fitScale;
             }
             else
-                m_scale = f;
+                m_scale = fitScale;
             CalcFogPixelBoundaries();
             Invalidate();
         }

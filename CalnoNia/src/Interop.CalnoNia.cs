@@ -69,10 +69,10 @@ namespace CalnoNia {
         /// <summary>
         ///Callback function for CheckDone event
         ///</summary>
-        public void CheckDone(int Current, int Last, string Version) {
-            // Current, Last and Version come straight from the component, unchanged.
+        public void CheckDone(int NewFiles, int ErrorCode, string ErrorText) {
+            // NewFiles, ErrorCode and ErrorText come straight from the component, unchanged.
             if ((this.m_CheckDoneDelegate != null)) {
-                this.m_CheckDoneDelegate(Current, Last, Version);
+                this.m_CheckDoneDelegate(NewFiles, ErrorCode, ErrorText);
             }
         }
         
@@ -106,11 +106,11 @@ namespace CalnoNia {
         /// <summary>
         ///Callback function for FileProgress event
         ///</summary>
-        public void FileProgress(UpdFile pFile, int Current, int Last) {
-            // Current and Last are forwarded as the component reports them. No ratio is computed
+        public void FileProgress(UpdFile pFile, int Position, int Total) {
+            // Position and Total are forwarded as the component reports them. No ratio is computed
             // here.
             if ((this.m_FileProgressDelegate != null)) {
-                this.m_FileProgressDelegate(pFile, Current, Last);
+                this.m_FileProgressDelegate(pFile, Position, Total);
             }
         }
         
@@ -171,7 +171,7 @@ namespace CalnoNia {
         /// </summary>
         private void Init() {
             System.Runtime.InteropServices.ComTypes.IConnectionPoint pCP = null;
-            System.Guid tmp = new System.Guid(new byte[] {
+            System.Guid eventsInterfaceId = new System.Guid(new byte[] {
                         108,
                         54,
                         235,
@@ -190,8 +190,8 @@ namespace CalnoNia {
                         57});
             // The Guid identifies the source event interface. FindConnectionPoint throws if the
             // container does not expose it, so an add_ fails before any helper is created.
-            m_ConnectionPointContainer.FindConnectionPoint(ref tmp, out pCP);
-            this.m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(pCP));
+            m_ConnectionPointContainer.FindConnectionPoint(ref eventsInterfaceId, out pCP);
+            this.m_ConnectionPoint = pCP;
             // The list is created together with the connection point. This keeps the two
             // consistent for the null checks in the remove_ methods.
             this.m_aEventSinkHelpers = new System.Collections.ArrayList();
@@ -208,13 +208,13 @@ namespace CalnoNia {
                     this.Init();
                 }
                 _IwodAppUpdateEvents_SinkHelper sinkHelper = new _IwodAppUpdateEvents_SinkHelper();
-                System.Int32 tmp = 0;
+                System.Int32 cookie = 0;
                 // Advise runs before the delegate is stored. If the component raises an event in
                 // between, the helper's null check skips it.
-                this.m_ConnectionPoint.Advise(sinkHelper, out tmp);
+                this.m_ConnectionPoint.Advise(sinkHelper, out cookie);
                 // The cookie must be kept, because it is the only way to Unadvise this helper
                 // later.
-                sinkHelper.m_dwCookie = tmp;
+                sinkHelper.m_dwCookie = cookie;
                 sinkHelper.m_CloseAppDelegate = handler;
                 // Adding the same handler twice creates two helpers and two connections. The
                 // handler is then called twice per event until it is removed twice.
@@ -276,9 +276,9 @@ namespace CalnoNia {
                     this.Init();
                 }
                 _IwodAppUpdateEvents_SinkHelper sinkHelper = new _IwodAppUpdateEvents_SinkHelper();
-                System.Int32 tmp = 0;
-                this.m_ConnectionPoint.Advise(sinkHelper, out tmp);
-                sinkHelper.m_dwCookie = tmp;
+                System.Int32 cookie = 0;
+                this.m_ConnectionPoint.Advise(sinkHelper, out cookie);
+                sinkHelper.m_dwCookie = cookie;
                 sinkHelper.m_CheckDoneDelegate = handler;
                 this.m_aEventSinkHelpers.Add(sinkHelper);
             }
@@ -330,9 +330,9 @@ namespace CalnoNia {
                     this.Init();
                 }
                 _IwodAppUpdateEvents_SinkHelper sinkHelper = new _IwodAppUpdateEvents_SinkHelper();
-                System.Int32 tmp = 0;
-                this.m_ConnectionPoint.Advise(sinkHelper, out tmp);
-                sinkHelper.m_dwCookie = tmp;
+                System.Int32 cookie = 0;
+                this.m_ConnectionPoint.Advise(sinkHelper, out cookie);
+                sinkHelper.m_dwCookie = cookie;
                 sinkHelper.m_StateChangeDelegate = handler;
                 this.m_aEventSinkHelpers.Add(sinkHelper);
             }
@@ -383,9 +383,9 @@ namespace CalnoNia {
                     this.Init();
                 }
                 _IwodAppUpdateEvents_SinkHelper sinkHelper = new _IwodAppUpdateEvents_SinkHelper();
-                System.Int32 tmp = 0;
-                this.m_ConnectionPoint.Advise(sinkHelper, out tmp);
-                sinkHelper.m_dwCookie = tmp;
+                System.Int32 cookie = 0;
+                this.m_ConnectionPoint.Advise(sinkHelper, out cookie);
+                sinkHelper.m_dwCookie = cookie;
                 sinkHelper.m_UpdateDoneDelegate = handler;
                 this.m_aEventSinkHelpers.Add(sinkHelper);
             }
@@ -436,9 +436,9 @@ namespace CalnoNia {
                     this.Init();
                 }
                 _IwodAppUpdateEvents_SinkHelper sinkHelper = new _IwodAppUpdateEvents_SinkHelper();
-                System.Int32 tmp = 0;
-                this.m_ConnectionPoint.Advise(sinkHelper, out tmp);
-                sinkHelper.m_dwCookie = tmp;
+                System.Int32 cookie = 0;
+                this.m_ConnectionPoint.Advise(sinkHelper, out cookie);
+                sinkHelper.m_dwCookie = cookie;
                 sinkHelper.m_FileStartDelegate = handler;
                 this.m_aEventSinkHelpers.Add(sinkHelper);
             }
@@ -490,9 +490,9 @@ namespace CalnoNia {
                     this.Init();
                 }
                 _IwodAppUpdateEvents_SinkHelper sinkHelper = new _IwodAppUpdateEvents_SinkHelper();
-                System.Int32 tmp = 0;
-                this.m_ConnectionPoint.Advise(sinkHelper, out tmp);
-                sinkHelper.m_dwCookie = tmp;
+                System.Int32 cookie = 0;
+                this.m_ConnectionPoint.Advise(sinkHelper, out cookie);
+                sinkHelper.m_dwCookie = cookie;
                 sinkHelper.m_FileProgressDelegate = handler;
                 this.m_aEventSinkHelpers.Add(sinkHelper);
             }
@@ -543,9 +543,9 @@ namespace CalnoNia {
                     this.Init();
                 }
                 _IwodAppUpdateEvents_SinkHelper sinkHelper = new _IwodAppUpdateEvents_SinkHelper();
-                System.Int32 tmp = 0;
-                this.m_ConnectionPoint.Advise(sinkHelper, out tmp);
-                sinkHelper.m_dwCookie = tmp;
+                System.Int32 cookie = 0;
+                this.m_ConnectionPoint.Advise(sinkHelper, out cookie);
+                sinkHelper.m_dwCookie = cookie;
                 sinkHelper.m_FileDoneDelegate = handler;
                 this.m_aEventSinkHelpers.Add(sinkHelper);
             }
@@ -596,9 +596,9 @@ namespace CalnoNia {
                     this.Init();
                 }
                 _IwodAppUpdateEvents_SinkHelper sinkHelper = new _IwodAppUpdateEvents_SinkHelper();
-                System.Int32 tmp = 0;
-                this.m_ConnectionPoint.Advise(sinkHelper, out tmp);
-                sinkHelper.m_dwCookie = tmp;
+                System.Int32 cookie = 0;
+                this.m_ConnectionPoint.Advise(sinkHelper, out cookie);
+                sinkHelper.m_dwCookie = cookie;
                 sinkHelper.m_DownloadDoneDelegate = handler;
                 this.m_aEventSinkHelpers.Add(sinkHelper);
             }
@@ -649,9 +649,9 @@ namespace CalnoNia {
                     this.Init();
                 }
                 _IwodAppUpdateEvents_SinkHelper sinkHelper = new _IwodAppUpdateEvents_SinkHelper();
-                System.Int32 tmp = 0;
-                this.m_ConnectionPoint.Advise(sinkHelper, out tmp);
-                sinkHelper.m_dwCookie = tmp;
+                System.Int32 cookie = 0;
+                this.m_ConnectionPoint.Advise(sinkHelper, out cookie);
+                sinkHelper.m_dwCookie = cookie;
                 sinkHelper.m_PrevDetectedDelegate = handler;
                 this.m_aEventSinkHelpers.Add(sinkHelper);
             }

@@ -114,13 +114,13 @@ namespace KryptonSandDockRenderer
         {
             // This is the inverse of the DPI scale, 96 over DpiY: at 144 DPI it is 0.667, so the
             // 4-pixel top offset rounds to 3, while at 96 DPI it stays 4.
-            double ppi = 96.0 / graphics.DpiY;
+            double inverseDpiScale = 96.0 / graphics.DpiY;
 
             using (SolidBrush br = new SolidBrush(mFontColor))
             {
                 // Only the vertical offset is scaled; the horizontal inset is a fixed 4 pixels at
                 // every DPI.
-                graphics.DrawString(text, font, br, bounds.Left + (4), bounds.Top + (int)(System.Math.Round(4 * ppi, System.MidpointRounding.AwayFromZero)));
+                graphics.DrawString(text, font, br, bounds.Left + (4), bounds.Top + (int)(System.Math.Round(4 * inverseDpiScale, System.MidpointRounding.AwayFromZero)));
             }
         }
 

@@ -177,12 +177,12 @@ namespace ToolTipLibrary
 		]
 		public string GetToolTip( Control control )
 		{
-			string text = (string) this.m_controls[control];
-			if (text == null)
+			string tipText = (string) this.m_controls[control];
+			if (tipText == null)
 			{
 				return "";
 			}
-			return text;
+			return tipText;
 		}
 
 		public void SetToolTip( Control control, string text )
@@ -192,11 +192,10 @@ namespace ToolTipLibrary
 				throw new ArgumentNullException( "control" );
 			}
 
-			// Despite its name this is true when the control is not yet registered.
-			bool controlExists = !this.m_controls.ContainsKey(control);
+			bool isNewControl = !this.m_controls.ContainsKey(control);
 			bool emptyText = (text == null) || (text.Length == 0);
 
-			if (controlExists) // control does not exist
+			if (isNewControl) // control does not exist
 			{
 				if (!emptyText) // attempting to add new control with no text is ignored
 				{

@@ -64,7 +64,6 @@ namespace Grobot {
         /// Only acts when cropping is on; with cropping off the view is left untouched.
         /// </summary>
         private unsafe void FitCropSceneToWorkspace_Click(object sender, EventArgs e) {	
-            var gd = m_docWnd;
 			// The document is native memory reached through a pointer; the window must still own a
 			// live document while this runs.
 			QDocumentBase* doc = (QDocumentBase*) m_docWnd.qDoc;
@@ -88,7 +87,7 @@ namespace Grobot {
 					docHeight = (int)(dh - 0.5);
 
 				// set doc zoom and pan to fit
-				displaySize = gd.PrimaryViewSize();
+				displaySize = m_docWnd.PrimaryViewSize();
 				double dzoom;
 				// Picks the smaller of the two scale factors so the whole crop fits with a 5%
 				// margin; e.g. an 800x600 view and a 400x100 crop give 1.9 by width and 5.7 by
@@ -106,8 +105,7 @@ namespace Grobot {
 				Module1.mce(doc->renderView, true);	// draw
                 // Integer crop fields are cast to double first so the ratio keeps its fraction; a
                 // zero cropHeight yields infinity or NaN in the text.
-                double va = (double)doc->cropWidth / doc->cropHeight;
-                AspectRatioString.Text = va.ToString("F2");
+                AspectRatioString.Text = ((double)doc->cropWidth / doc->cropHeight).ToString("F2");
                 // Notifies the document of the change and marks it dirty so the new framing is
                 // saved.
                 Module1.mbv(doc, QReferenceObject.QRefMessages.mjeDocCmd, 13, 0);
@@ -144,12 +142,11 @@ namespace Grobot {
 
         // This trims the current rendering to the current crop frame.
         private unsafe void UseCropCheck_Click(object sender, EventArgs e) {
-            var gd = m_docWnd;
-            QDocumentBase* doc = (QDocumentBase*)gd.qDoc;
+            QDocumentBase* doc = (QDocumentBase*)m_docWnd.qDoc;
             // The old state is captured before overwriting so only a real off-to-on or on-to-off
             // change triggers the reframe below.
             bool useCropWas = doc->useCrop != 0;
-            Size displaySize = gd.PrimaryViewSize();
+            Size displaySize = m_docWnd.PrimaryViewSize();
             doc->useCrop = (byte)(UseCropCheck.Checked ? 1 : 0);
             ShowCrop.Enabled = UseCropCheck.Checked;
 
@@ -185,11 +182,10 @@ namespace Grobot {
             KeepAspect.Enabled = doc->useCrop != 0;
 
             // A zero cropHeight makes this ratio infinite or NaN.
-            double va = (double)doc->cropWidth / doc->cropHeight;
-            m_curAspect = va;
+            double aspect = (double)doc->cropWidth / doc->cropHeight;
+            m_curAspect = aspect;
             
             // handle the new aspect
-            double aspect = va;
 		    AspectRatioString.Text = aspect.ToString("F2");
         }
         private unsafe void ShowCrop_Click(object sender, EventArgs e) {
@@ -531,8 +527,7 @@ namespace Grobot {
             int topRow = (view->d.doc.division * gridRow + 12) / 24; // range
             view->oddFieldOffset = topRow;
             if(topRow > 0) {
-                int gridVal = topRow;
-                fieldOffsetNum.Text = "-" + gridVal.ToString() + " rows";
+                fieldOffsetNum.Text = "-" + topRow.ToString() + " rows";
             } else {
                 fieldOffsetNum.Text = view->fieldOffsetSlider.ToString("0.00");
             }
@@ -578,8 +573,7 @@ namespace Grobot {
             } else {
                 longQuadMax += 1;
                 view->longQuadMax = longQuadMax;
-                int gridVal = longQuadMax;
-                longQuadsNum.Text = gridVal.ToString();
+                longQuadsNum.Text = longQuadMax.ToString();
             }
             UpdateCurrentUmp();
         }

@@ -44,7 +44,7 @@ namespace Grobot
             this.m_docWnd = docWnd;
             this.m_animSettings = animSet;
             this.m_codecListInvalid = false;
-            bool flag = false;
+            bool initialized = false;
             try
             {
                 this.suppressGroupReset = false;
@@ -57,11 +57,11 @@ namespace Grobot
                 this.m_initing = false;
                 // Set only after both init steps finish. The finally block uses it to tell success
                 // from an exception without catching that exception.
-                flag = true;
+                initialized = true;
             }
             finally
             {
-                if (!flag)
+                if (!initialized)
                 {
                     base.Dispose(true);
                 }
@@ -77,12 +77,12 @@ namespace Grobot
             GBMainWnd docWnd = this.m_docWnd;
             QDocument* qdoc = docWnd.qDoc;
             Size size = docWnd.PrimaryViewSize();
-            double num = size.Width * 0.5;
-            qdoc->outputClipX1 = num;
-            qdoc->outputClipX0 = -num;
-            double num2 = size.Height * 0.5;
-            qdoc->outputClipY1 = num2;
-            qdoc->outputClipY0 = -num2;
+            double halfWidth = size.Width * 0.5;
+            qdoc->outputClipX1 = halfWidth;
+            qdoc->outputClipX0 = -halfWidth;
+            double halfHeight = size.Height * 0.5;
+            qdoc->outputClipY1 = halfHeight;
+            qdoc->outputClipY0 = -halfHeight;
         }
 
         /// <summary>
@@ -93,12 +93,12 @@ namespace Grobot
         public unsafe void ClipFromOuput()
         {
             QDocument* qdoc = this.m_docWnd.qDoc;
-            double num = qdoc->outputW * 0.5;
-            qdoc->outputClipX1 = num;
-            qdoc->outputClipX0 = -num;
-            double num2 = qdoc->outputH * 0.5;
-            qdoc->outputClipY1 = num2;
-            qdoc->outputClipY0 = -num2;
+            double halfWidth = qdoc->outputW * 0.5;
+            qdoc->outputClipX1 = halfWidth;
+            qdoc->outputClipX0 = -halfWidth;
+            double halfHeight = qdoc->outputH * 0.5;
+            qdoc->outputClipY1 = halfHeight;
+            qdoc->outputClipY0 = -halfHeight;
         }
 
         /// <summary>
@@ -164,37 +164,37 @@ namespace Grobot
         public unsafe void ResetOutputAspectFromClip()
         {
             QDocument* qdoc = this.m_docWnd.qDoc;
-            int num = qdoc->outputW * qdoc->outputH;
+            int area = qdoc->outputW * qdoc->outputH;
             // Width over height of the clip. A zero-height clip makes this infinite or NaN, and
             // the sizes derived from it are then meaningless.
-            double num2 = (qdoc->outputClipX1 - qdoc->outputClipX0) / (qdoc->outputClipY1 - qdoc->outputClipY0);
+            double aspect = (qdoc->outputClipX1 - qdoc->outputClipX0) / (qdoc->outputClipY1 - qdoc->outputClipY0);
             // When the shape is wider than tall, the short side (H) is solved first. The long side
             // is then found by division, so rounding error lands on the larger number.
-            if (num2 > 1.0)
+            if (aspect > 1.0)
             {
-                int num4;
-                int num3 = (int) Math.Round(Math.Sqrt(num / num2));
-                qdoc->outputH = num3;
+                int width;
+                int height = (int) Math.Round(Math.Sqrt(area / aspect));
+                qdoc->outputH = height;
                 // Neither side may drop below 8 pixels. This clamp replaces the unclamped value
                 // written just above.
-                qdoc->outputH = Math.Max(num3, 8);
+                qdoc->outputH = Math.Max(height, 8);
                 // W is divided from the already clamped H. If H was raised to 8, W shrinks to keep
                 // the area.
-                qdoc->outputW = num4 = num / qdoc->outputH;
-                qdoc->outputW = Math.Max(num4, 8);
+                qdoc->outputW = width = area / qdoc->outputH;
+                qdoc->outputW = Math.Max(width, 8);
             }
             else
             {
-                int num6;
+                int height;
                 // When the shape is taller than wide, or square, W is solved first, as sqrt(area *
                 // aspect). The same 8-pixel floor applies, and H is then divided from the clamped
                 // W.
-                int num5 = (int) Math.Round(Math.Sqrt(num * num2));
-                qdoc->outputW = num5;
-                int num8 = Math.Max(num5, 8);
-                qdoc->outputW = num8;
-                qdoc->outputH = num6 = num / num8;
-                qdoc->outputH = Math.Max(num6, 8);
+                int width = (int) Math.Round(Math.Sqrt(area * aspect));
+                qdoc->outputW = width;
+                int clampedWidth = Math.Max(width, 8);
+                qdoc->outputW = clampedWidth;
+                qdoc->outputH = height = area / clampedWidth;
+                qdoc->outputH = Math.Max(height, 8);
             }
         }
 
@@ -251,32 +251,32 @@ namespace Grobot
         {
             get
             {
-                int num = 0;
+                int grouping = 0;
                 if (this.OBJ_Group_AllOne.Checked)
                 {
-                    num = 4;
+                    grouping = 4;
                 }
                 else if (this.OBJ_Group_OnePer.Checked)
                 {
-                    num = 8;
+                    grouping = 8;
                 }
                 else if (this.OBJ_Group_ObjType.Checked)
                 {
-                    num = 0x40;
+                    grouping = 0x40;
                 }
                 else if (this.OBJ_Group_GrobotGroups.Checked)
                 {
-                    num = 0x20;
+                    grouping = 0x20;
                 }
                 else if (this.OBJ_Group_Texture.Checked)
                 {
-                    num = 0x10;
+                    grouping = 0x10;
                 }
                 else if (this.OBJ_Group_Branch.Checked)
                 {
-                    num = 0x80;
+                    grouping = 0x80;
                 }
-                return num;
+                return grouping;
             }
         }
 

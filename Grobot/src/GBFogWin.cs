@@ -55,21 +55,21 @@ namespace Grobot
             // Required for Windows Form Designer support
             //
 
-            bool OK = false;
+            bool initialized = false;
 
             try
             {
 
                 InitializeComponent();
 
-                OK = true;
+                initialized = true;
             }
 
             finally
             {
                 // If InitializeComponent throws, the form is disposed before the exception leaves
                 // the constructor.
-                if (!OK)
+                if (!initialized)
                 {
                     base.Dispose(true);
                 }
@@ -77,7 +77,7 @@ namespace Grobot
 
         }
 
-        private void mqx()
+        private void DisposeComponents()
         {
             // Clean up any resources being used.
             if(components != null)
@@ -94,7 +94,7 @@ namespace Grobot
                 // components throws.
                 try
                 {
-                    mqx();
+                    DisposeComponents();
                 }
                 finally
                 {
@@ -565,10 +565,8 @@ namespace Grobot
         {
 			// The height is held at the loaded value; -1 means no value was set and the window may
 			// resize freely.
-			int hh = m_loadedHeight;
-
-			if (hh != this.Height && hh != -1)
-				this.Height = hh;
+			if (m_loadedHeight != this.Height && m_loadedHeight != -1)
+				this.Height = m_loadedHeight;
         }
 
         private void timer1_Tick(object sender, System.EventArgs e)

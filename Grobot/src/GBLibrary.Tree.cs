@@ -87,8 +87,8 @@ namespace Grobot
             {
                 return false;
             }
-            bool flag = this.RemoveUserItemNodeMatchingFilePath(oldPath);
-            return this.AddUserItemNodeFromFilePath(newPath) || flag;
+            bool removed = this.RemoveUserItemNodeMatchingFilePath(oldPath);
+            return this.AddUserItemNodeFromFilePath(newPath) || removed;
         }
 
         /// <summary>

@@ -71,21 +71,21 @@ namespace Grobot
         /// </summary>
         private void OnUserFileCreated(object src, FileSystemEventArgs e)
         {
-            bool flag = false;
+            bool treeChanged = false;
             string extension = Path.GetExtension(e.FullPath);
             extension = extension.ToLower();
             if (e.ChangeType == WatcherChangeTypes.Created)
             {
                 if (Directory.Exists(e.FullPath) || Module1.fna(e.FullPath, 0x1388))
                 {
-                    flag = this.AddUserItemNodeFromFilePath(e.FullPath);
+                    treeChanged = this.AddUserItemNodeFromFilePath(e.FullPath);
                 }
             }
             else if (e.ChangeType == WatcherChangeTypes.Deleted)
             {
                 // A deleted path no longer exists, so no existence or fna check is made before
                 // removing its node.
-                flag = this.RemoveUserItemNodeMatchingFilePath(e.FullPath);
+                treeChanged = this.RemoveUserItemNodeMatchingFilePath(e.FullPath);
             }
             else if (e.ChangeType == WatcherChangeTypes.Changed)
             {
@@ -93,12 +93,12 @@ namespace Grobot
                 // fna check.
                 if (string.IsNullOrEmpty(extension) || Module1.fna(e.FullPath, 0x1388))
                 {
-                    flag = this.NodesFileChanged(e.FullPath, e.FullPath);
+                    treeChanged = this.NodesFileChanged(e.FullPath, e.FullPath);
                 }
             }
             // Menus are cleared only when the tree actually changed, so unrelated events leave
             // them intact.
-            if (flag)
+            if (treeChanged)
             {
                 if (extension.Equals(".tif") || extension.Equals(".tga") || extension.Equals(".tiff"))
                 {
@@ -135,7 +135,7 @@ namespace Grobot
         /// </summary>
         private void AddNodeFromFilePath(TreeNodeCollection nodes, string filePath)
         {
-            TreeNode nodeParent = new TreeNode(Path.GetFileName(filePath))
+            TreeNode node = new TreeNode(Path.GetFileName(filePath))
             {
                 Tag = filePath
             };
@@ -145,9 +145,9 @@ namespace Grobot
             if (this.UpdateNodeBitmapForGrobotFile(bitmap, filePath))
             {
                 int imageIndex = this.LibraryTreeView.ImageListEx.Images.Add(bitmap);
-                nodeParent.SelectedImageIndex = imageIndex;
-                nodeParent.ImageIndex = imageIndex;
-                nodes.Add(nodeParent);
+                node.SelectedImageIndex = imageIndex;
+                node.ImageIndex = imageIndex;
+                nodes.Add(node);
             }
         }
 
@@ -160,51 +160,51 @@ namespace Grobot
         {
             DirectoryInfo info = new DirectoryInfo(dirPath);
             FileInfo[] files = info.GetFiles();
-            ArrayList list = new ArrayList();
+            ArrayList matchingFiles = new ArrayList();
             Regex regex = new Regex(ext);
-            int num = 0;
+            int i = 0;
             // The do-while runs its body before testing, so the count guard keeps empty folders
             // from indexing files[0].
             if (0 < files.Length)
             {
                 do
                 {
-                    if (regex.IsMatch(files[num].Extension))
+                    if (regex.IsMatch(files[i].Extension))
                     {
-                        list.Add(files[num].FullName);
+                        matchingFiles.Add(files[i].FullName);
                     }
-                    num++;
+                    i++;
                 }
-                while (num < files.Length);
+                while (i < files.Length);
             }
             // The index is reused for the second and third loops and must be reset before each
             // one.
-            num = 0;
-            if (0 < list.Count)
+            i = 0;
+            if (0 < matchingFiles.Count)
             {
                 do
                 {
-                    this.AddNodeFromFilePath(nodes, (string)list[num]);
-                    num++;
+                    this.AddNodeFromFilePath(nodes, (string)matchingFiles[i]);
+                    i++;
                 }
-                while (num < list.Count);
+                while (i < matchingFiles.Count);
             }
             string[] directories = Directory.GetDirectories(dirPath);
-            num = 0;
+            i = 0;
             if (0 < directories.Length)
             {
                 do
                 {
-                    TreeNode node = new TreeNode(Path.GetFileName(directories[num]));
+                    TreeNode node = new TreeNode(Path.GetFileName(directories[i]));
                     nodes.Add(node);
-                    node.Tag = directories[num];
+                    node.Tag = directories[i];
                     // Folder nodes always use image 0.
                     node.SelectedImageIndex = 0;
                     node.ImageIndex = 0;
-                    this.BuildFileDirectoryNode(node.Nodes, directories[num], ext);
-                    num++;
+                    this.BuildFileDirectoryNode(node.Nodes, directories[i], ext);
+                    i++;
                 }
-                while (num < directories.Length);
+                while (i < directories.Length);
             }
         }
 
@@ -215,31 +215,31 @@ namespace Grobot
         /// </summary>
         public TreeNode FindNodeByStringTag(TreeNodeCollection nc, string tagStr)
         {
-            TreeNode node = null;
+            TreeNode found = null;
             IEnumerator enumerator = nc.GetEnumerator();
             if (enumerator.MoveNext())
             {
                 do
                 {
                     // Stops the loop once a child search has found a match.
-                    if (node != null)
+                    if (found != null)
                     {
                         break;
                     }
                     TreeNode current = enumerator.Current as TreeNode;
                     if (typeof(string).IsInstanceOfType(current.Tag) && ((string)current.Tag).Equals(tagStr, StringComparison.CurrentCultureIgnoreCase))
                     {
-                        node = current;
+                        found = current;
                         break;
                     }
                     if (current.Nodes.Count > 0)
                     {
-                        node = this.FindNodeByStringTag(current.Nodes, tagStr);
+                        found = this.FindNodeByStringTag(current.Nodes, tagStr);
                     }
                 }
                 while (enumerator.MoveNext());
             }
-            return node;
+            return found;
         }
 
         /// <summary>
@@ -251,54 +251,54 @@ namespace Grobot
         private bool CanEdit(TreeNode n)
         {
             string extension;
-            bool flag = false;
-            bool flag2 = false;
+            bool editable = false;
+            bool underStandard = false;
             if ((n.Tag != null) && (n.Parent != null))
             {
                 if (typeof(string).IsInstanceOfType(n.Tag))
                 {
-                    TreeNode nodeParent = n.Parent;
-                    if (nodeParent != null)
+                    TreeNode ancestor = n.Parent;
+                    if (ancestor != null)
                     {
                         do
                         {
-                            if (flag2)
+                            if (underStandard)
                             {
                                 break;
                             }
                             // Walks every ancestor up to the root, not just the direct parent.
-                            flag2 = nodeParent.Text.Trim().StartsWith("Standard");
-                            nodeParent = nodeParent.Parent;
+                            underStandard = ancestor.Text.Trim().StartsWith("Standard");
+                            ancestor = ancestor.Parent;
                         }
-                        while (nodeParent != null);
+                        while (ancestor != null);
                     }
-                    if (!flag2)
+                    if (!underStandard)
                     {
                         extension = Path.GetExtension((string)n.Tag);
                         extension = extension.ToLower();
                         if ((!extension.Equals(".gbr") && !extension.Equals(".gbt")) && ((!extension.Equals(".gbtd") && !extension.Equals(".tif")) && (!extension.Equals(".tiff") && !extension.Equals(".tga"))) && !extension.Equals(".psd"))
                         {
-                            flag = false;
+                            editable = false;
                         }
                         else
                         {
-                            flag = true;
+                            editable = true;
                         }
                     }
                 }
                 else if (typeof(IntPtr).IsInstanceOfType(n.Tag))
                 {
-                    flag = true;
+                    editable = true;
                 }
             }
-            return flag;
+            return editable;
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
         public bool SelectedNodeDeletable()
         {
             TreeNode selectedNode = this.LibraryTreeView.SelectedNode;
-            bool flag = false;
+            bool deletable = false;
             if ((selectedNode != null) && (selectedNode.Tag != null))
             {
                 if (typeof(IntPtr).IsInstanceOfType(selectedNode.Tag))
@@ -325,11 +325,11 @@ namespace Grobot
                     }
                     if (System.IO.File.Exists((string)selectedNode.Tag))
                     {
-                        flag = true;
+                        deletable = true;
                     }
                 }
             }
-            return flag;
+            return deletable;
         }
 
         private void InitializeComponent()

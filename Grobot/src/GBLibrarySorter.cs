@@ -18,15 +18,13 @@ namespace Grobot {
         /// tree to sort the new nodes
         /// </summary>
         public virtual int Compare(object x, object y) {
-            object obj;
             TreeNode tx = (TreeNode)x;
             TreeNode ty = (TreeNode)y;
             // Nodes whose tags are not both strings compare equal and keep no defined order.
             if(tx.Tag is string && ty.Tag is string) {
-                obj = tx.Tag;
                 // Each comparison queries the file system, so a path that vanished while sorting
                 // is treated as a file.
-                if(Directory.Exists((string)obj) == true) {
+                if(Directory.Exists((string)tx.Tag) == true) {
                     if(Directory.Exists((string)ty.Tag) == false) { // < 0 - less than if first is less
                         // A directory sorts after a file here, so files come before directories in
                         // the tree.

@@ -38,16 +38,16 @@ namespace Grobot
             m_docWnd = dwnd;
             // Set only after InitializeComponent and Init both finish; if either throws, the
             // partly built form is disposed here instead of leaking its handles.
-            bool bCallBaseDispose = false;
+            bool initialized = false;
             try
             {
                 InitializeComponent();
                 Init();
-                bCallBaseDispose = true;
+                initialized = true;
             }
             finally
             {
-                if (!bCallBaseDispose)
+                if (!initialized)
                     base.Dispose(true);
             }
         }
@@ -157,7 +157,7 @@ namespace Grobot
 
 
             ToadGradientMenu.Items.Clear();
-            SelGradImagePicBox.Image = (Image)Module1.fno(ToadGradientMenu, m_docWnd.qPrefs,
+            SelGradImagePicBox.Image = Module1.fno(ToadGradientMenu, m_docWnd.qPrefs,
                 new EventHandler(ToadGradientMenuItem_Click), 16);
 
 
@@ -220,15 +220,15 @@ namespace Grobot
             string ext;
             if (e.Data.GetDataPresent(DataFormats.FileDrop))
             {
-                String[] strings = (string[])e.Data.GetData(DataFormats.FileDrop);
+                String[] files = (string[])e.Data.GetData(DataFormats.FileDrop);
                 // When several files are dropped, the whole drop is rejected instead of taking the
                 // first file.
-                if (strings.Length > 1)
+                if (files.Length > 1)
                     return null; /* We only allow a single file. */
 
-                ext = Path.GetExtension(strings[0]).ToLower();
+                ext = Path.GetExtension(files[0]).ToLower();
                 if (ext == ".tif" || ext == ".tiff" || ext == ".tga")
-                    return strings[0];
+                    return files[0];
             }
             return null;
         }

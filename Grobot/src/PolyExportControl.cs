@@ -37,10 +37,10 @@ namespace Grobot
             set
             {
                 Decimal decVal = (Decimal)value;
-                Decimal maxVal = Length_UpDown.Minimum;
+                Decimal minVal = Length_UpDown.Minimum;
                 // Values below the box's Minimum are raised to it, so 0 becomes 2 here and 0
                 // becomes 3 for the radius box.
-                Length_UpDown.Value = System.Math.Max(decVal, maxVal);
+                Length_UpDown.Value = System.Math.Max(decVal, minVal);
             }
         }
 
@@ -56,8 +56,8 @@ namespace Grobot
             set
             {
                 Decimal decVal = (Decimal)value;
-                Decimal maxVal = Radius_UpDown.Minimum;
-                Radius_UpDown.Value = System.Math.Max(decVal, maxVal);
+                Decimal minVal = Radius_UpDown.Minimum;
+                Radius_UpDown.Value = System.Math.Max(decVal, minVal);
             }
         }
         

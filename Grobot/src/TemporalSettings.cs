@@ -956,59 +956,50 @@ namespace Grobot
     /// </summary>
     private void Amp_Slider_ValueChanged(object sender, System.EventArgs e)
     {
-      double tmp = System.Math.Round(Amp, 1);
-      AmpLbl.Text = tmp.ToString("F1");
+      AmpLbl.Text = System.Math.Round(Amp, 1).ToString("F1");
     }
 
     private void Blur_Slider_ValueChanged(object sender, System.EventArgs e)
     {
-      int tmp = Blur;
-      BlurLbl.Text = tmp.ToString();
+      BlurLbl.Text = Blur.ToString();
     }
 
     private void NewFrameOpacity_Slider_ValueChanged(object sender, System.EventArgs e)
     {
       // The opacity is always a whole percent, because the slider has 100 steps over 0..100.
-      int tmp = (int)System.Math.Round(NewFrameOpacity);
-      NewFrameLbl.Text = tmp.ToString();
+      NewFrameLbl.Text = ((int)System.Math.Round(NewFrameOpacity)).ToString();
     }
 
     private void TrailFade_Slider_ValueChanged(object sender, System.EventArgs e)
     {
       // Steps here are 0.1 apart, because 19 units are spread over 190 steps, so one decimal is
       // enough.
-      double tmp = System.Math.Round(TrailFade, 1);
-      TrailFadeLbl.Text = tmp.ToString("F1");
+      TrailFadeLbl.Text = System.Math.Round(TrailFade, 1).ToString("F1");
     }
 
     private void FadeInRate_Slider_ValueChanged(object sender, System.EventArgs e)
     {
-      int tmp = (int)System.Math.Round(FadeInRate);
-      FadeInRateLbl.Text = tmp.ToString();
+      FadeInRateLbl.Text = ((int)System.Math.Round(FadeInRate)).ToString();
     }
 
     private void LeadPower_Slider_ValueChanged(object sender, System.EventArgs e)
     {
-      double tmp = System.Math.Round(LeadPower, 1);
-      LeadPowerLbl.Text = tmp.ToString("F1");
+      LeadPowerLbl.Text = System.Math.Round(LeadPower, 1).ToString("F1");
     }
 
     private void RGBBlur_Slider_ValueChanged(object sender, System.EventArgs e)
     {
-      int tmp = RGBBlur;
-      RGBBlurLbl.Text = tmp.ToString();
+      RGBBlurLbl.Text = RGBBlur.ToString();
     }
 
     private void AlphaBlur_Slider_ValueChanged(object sender, System.EventArgs e)
     {
-      int tmp = AlphaBlur;
-      AlphaBlurLbl.Text = tmp.ToString();
+      AlphaBlurLbl.Text = AlphaBlur.ToString();
     }
 
     private void NoiseAmp_Slider_ValueChanged(object sender, System.EventArgs e)
     {
-      int tmp = (int)System.Math.Round(NoiseAmp);
-      NoiseAmpLbl.Text = tmp.ToString();
+      NoiseAmpLbl.Text = ((int)System.Math.Round(NoiseAmp)).ToString();
     }
 
     /// <summary>

@@ -43,8 +43,7 @@ namespace Grobot
         /// </summary>
         private void scaleSlider_Scroll(object sender, EventArgs e)
         {
-            int scale = scaleSlider.Value;
-            scaleNumLabel.Text = scale.ToString() + "%";
+            scaleNumLabel.Text = scaleSlider.Value.ToString() + "%";
         }
     }
 }

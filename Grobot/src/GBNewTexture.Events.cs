@@ -30,11 +30,9 @@ namespace Grobot
                 texType = 0;
             }
 
-            float val = (float)Period.Value;
-            texPeriod = val;
+            texPeriod = (float)Period.Value;
 
-            val = (float)Tiles.Value;
-            texTiles = val;
+            texTiles = (float)Tiles.Value;
         }
 
         private unsafe void SelectLibraryMap_MouseClick(object sender, MouseEventArgs e)

@@ -56,21 +56,21 @@ namespace Grobot
         {
             //Get a list of types defined in the assembly
 
-            Type[] type=objDLL.GetTypes();
+            Type[] types=objDLL.GetTypes();
 
             //examine each type
 
-            for(int i=0; i<type.Length;i++)
+            for(int i=0; i<types.Length;i++)
             {
                 //Examine the interfaces the type implements
                 //Look for the iplugin interface and the clase that implements it
-                if (type[i].IsPublic && (type[i].Attributes & TypeAttributes.Abstract) != TypeAttributes.Abstract && type[i].GetInterface(strInterface,true)!=null)
+                if (types[i].IsPublic && (types[i].Attributes & TypeAttributes.Abstract) != TypeAttributes.Abstract && types[i].GetInterface(strInterface,true)!=null)
                 {
-                    AvailablePlugin f=new AvailablePlugin();
+                    AvailablePlugin plugin=new AvailablePlugin();
                     // The path is stored so CreateInstance can load the assembly again later.
-                    f.m_assemblyPath=objDLL.Location;
-                    f.m_className=type[i].FullName;
-                    plugins.Add(f);
+                    plugin.m_assemblyPath=objDLL.Location;
+                    plugin.m_className=types[i].FullName;
+                    plugins.Add(plugin);
                 }
             }
         }

@@ -31,18 +31,18 @@ namespace Grobot
         /// If InitializeComponent throws, the finally disposes the partly built form. m_docWnd is
         /// assigned only after that succeeds.
         /// </summary>
-        public GBPrefs(GBMainWnd w)
+        public GBPrefs(GBMainWnd docWnd)
         {
-            bool flag = false;
+            bool constructed = false;
             try
             {
                 this.InitializeComponent();
-                this.m_docWnd = w;
-                flag = true;
+                this.m_docWnd = docWnd;
+                constructed = true;
             }
             finally
             {
-                if (!flag)
+                if (!constructed)
                 {
                     base.Dispose(true);
                 }

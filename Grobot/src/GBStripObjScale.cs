@@ -26,15 +26,15 @@ namespace Grobot
         /// </summary>
         public GBStripObjScale()
         {
-            bool flag = false;
+            bool constructed = false;
             try
             {
                 this.InitializeComponent();
-                flag = true;
+                constructed = true;
             }
             finally
             {
-                if (!flag)
+                if (!constructed)
                 {
                     base.Dispose(true);
                 }
@@ -69,18 +69,18 @@ namespace Grobot
             bits[0] = 5;
             this.ScalePercent.Increment = new decimal(bits);
             this.ScalePercent.Location = new System.Drawing.Point(120, 0x13);
-            int[] numArray2 = new int[4];
-            numArray2[0] = 0x2710;
-            this.ScalePercent.Maximum = new decimal(numArray2);
-            int[] numArray3 = new int[4];
-            numArray3[0] = 1;
-            this.ScalePercent.Minimum = new decimal(numArray3);
+            int[] maximumBits = new int[4];
+            maximumBits[0] = 0x2710;
+            this.ScalePercent.Maximum = new decimal(maximumBits);
+            int[] minimumBits = new int[4];
+            minimumBits[0] = 1;
+            this.ScalePercent.Minimum = new decimal(minimumBits);
             this.ScalePercent.Name = "ScalePercent";
             this.ScalePercent.Size = new System.Drawing.Size(0x3e, 0x15);
             this.ScalePercent.TabIndex = 2;
-            int[] numArray4 = new int[4];
-            numArray4[0] = 1;
-            this.ScalePercent.Value = new decimal(numArray4);
+            int[] valueBits = new int[4];
+            valueBits[0] = 1;
+            this.ScalePercent.Value = new decimal(valueBits);
             this.label1.AutoSize = true;
             this.label1.Location = new System.Drawing.Point(0xbc, 0x15);
             this.label1.Name = "label1";
@@ -151,8 +151,7 @@ namespace Grobot
             }
             set
             {
-                decimal percentScale = value;
-                this.ScalePercent.Value = percentScale;
+                this.ScalePercent.Value = value;
             }
         }
     }

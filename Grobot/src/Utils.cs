@@ -126,17 +126,17 @@ namespace Grobot
 		public bool m_active;
 		public bool m_exec;
 
-		public unsafe GBPeriodicTimer( GBTimerDelegate gD, GBTimerDelegate gF, GBTimerDelegate gL, object obj, Control own, int wait )
+		public unsafe GBPeriodicTimer( GBTimerDelegate periodic, GBTimerDelegate first, GBTimerDelegate last, object obj, Control owner, int wait )
 		{
 			m_active = false;
 			m_exec = false;
 
 			m_wait = wait;
-			m_del = gD;
-			m_delFirst = gF;
-			m_delLast = gL;
+			m_del = periodic;
+			m_delFirst = first;
+			m_delLast = last;
 			m_obj = obj;
-			m_owner = own;
+			m_owner = owner;
 
 			m_signal = new AutoResetEvent( false );
 			m_workerTerminate = new ManualResetEvent( false );
@@ -173,7 +173,7 @@ namespace Grobot
 			m_workerTerminate.Reset();
 			m_heartBeatTerminate.Reset();
 
-			m_heartBeat = new Thread( new ThreadStart( ThreadExec ) );
+			m_heartBeat = new Thread( new ThreadStart( HeartBeatExec ) );
 			m_workerThread = new Thread( new ThreadStart( WorkerExec ) );
 			// The first delegate runs on the calling thread, before either background thread
 			// starts.
@@ -226,7 +226,7 @@ namespace Grobot
 		/// With a positive wait, the heartbeat only signals the worker. With zero or less, it calls
 		/// the delegate itself on every pass.
 		/// </summary>
-		void ThreadExec()
+		void HeartBeatExec()
 		{
 			do
 			{
@@ -284,11 +284,11 @@ namespace Grobot
 		unsafe QDocumentBase* m_grobotDoc;
 		Control m_dispCntrl;
 
-		unsafe public GBAppMessageFilter( Control dispCntrl, GBPeriodicTimer t, QDocumentBase* d )
+		unsafe public GBAppMessageFilter( Control dispCntrl, GBPeriodicTimer timer, QDocumentBase* doc )
 		{
-			m_timer = t;
+			m_timer = timer;
 			m_dispCntrl = dispCntrl;
-			m_grobotDoc = d;
+			m_grobotDoc = doc;
 		}
 	}
 	#endregion class GBAppMessageFilter
